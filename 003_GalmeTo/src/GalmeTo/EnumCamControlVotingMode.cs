@@ -1,0 +1,13 @@
+using System;
+using System.Reflection;
+
+namespace GalmeTo;
+
+[Serializable]
+[Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+public enum EnumCamControlVotingMode
+{
+	Normal,
+	ShowOverview,
+	ShowChairman
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Reflection;
+
+namespace GlobalSharedDataLib.GalmeTo.Models.Enums
+{
+    [Serializable]
+    [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public enum ApiClientSlaveType
+    {
+        RemoteCaptureClient,
+        MeetingReporterClient,
+        None
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Reflection;
+
+namespace GlobalSharedDataLib.GalmeTo.Models.Enums
+{
+	[Serializable]
+	[Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+	public enum AudioSourceType
+	{
+		WasAPI,
+		NDI,
+		ASIO,
+		None
+	}
+}

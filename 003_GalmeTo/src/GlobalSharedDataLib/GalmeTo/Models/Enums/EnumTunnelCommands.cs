@@ -1,0 +1,13 @@
+using System;
+using System.Reflection;
+
+namespace GlobalSharedDataLib.GalmeTo.Models.Enums;
+
+[Serializable]
+[Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+public enum EnumTunnelCommands
+{
+	data,
+	connect,
+	disconnect
+}
