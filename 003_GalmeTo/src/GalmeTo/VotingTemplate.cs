@@ -63,8 +63,8 @@ namespace GalmeTo
 
         public bool UnaninousYesAtStart = false;
         public bool UnaninousNoAtStart = false;
-        public EnumVotingType votingType = EnumVotingType.SimpleVote;
-        public EnumDicentisVotingType DicentisVotingType = EnumDicentisVotingType.SimpleVote;
+        public EnumVotingType votingType = EnumVotingType.Parliamentary;
+        public EnumDicentisVotingType DicentisVotingType = EnumDicentisVotingType.YesNo;
         public bool UseVoteTimer = false;
 
         public bool UseVoteWeight = false;

@@ -1,4 +1,3 @@
-using GlobalSharedDataLib.GalmeTo.Models.DeviceClasses;
 using GlobalSharedDataLib.GalmeTo.Models.Enums;
 using System;
 using System.Reflection;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Xml.Serialization;
-using GlobalSharedDataLib.GalmeTo.Models.DeviceClasses;
 
 namespace GlobalSharedDataLib.GalmeTo.Models
 {

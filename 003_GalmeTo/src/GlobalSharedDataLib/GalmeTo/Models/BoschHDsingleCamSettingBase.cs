@@ -4,9 +4,6 @@ using System.Linq;
 using System.Reflection;
 using GlobalSharedDataLib.GalmeTo.Models.Enums;
 using System.Xml.Serialization;
-using GlobalSharedDataLib.GalmeTo.Models.Enums.HikVision;
-using GlobalSharedDataLib.GalmeTo.Models.InterFaces.Database;
-using GlobalSharedDataLib.GalmeTo.Models.InterFaces.HikVisionOnvif;
 using GalmeTo;
 
 namespace GlobalSharedDataLib.GalmeTo.Models

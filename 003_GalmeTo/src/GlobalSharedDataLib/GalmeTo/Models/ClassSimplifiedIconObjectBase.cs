@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using GlobalSharedDataLib.GalmeTo.Models.Enums;
 using System.Xml.Serialization;
-using GlobalSharedDataLib.GalmeTo.Models.InterFaces;
 
 namespace GlobalSharedDataLib.GalmeTo.Models
 {

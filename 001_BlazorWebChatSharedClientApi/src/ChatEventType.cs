@@ -1,0 +1,7 @@
+namespace BlazorWebChat.Shared.ClientApi
+{
+    public enum ChatEventType
+    {
+        Loaded
+    }
+}

@@ -1,0 +1,11 @@
+namespace GalmeTo
+{
+    using System;
+    using System.Reflection;
+
+    [Serializable]
+    [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public class SessionsObject
+    {
+    }
+}

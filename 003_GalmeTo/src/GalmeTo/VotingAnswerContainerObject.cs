@@ -1,0 +1,17 @@
+namespace GalmeTo
+{
+    using System;
+    using System.Reflection;
+    using System.Xml.Serialization;
+
+    [Serializable]
+    [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public class VotingAnswerContainerObject
+    {
+        [XmlAttribute]
+        public int Id { get; set; }
+
+        [XmlAttribute]
+        public string AnswerText { get; set; } = "";
+    }
+}

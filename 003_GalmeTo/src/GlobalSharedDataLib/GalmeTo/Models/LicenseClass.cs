@@ -1,0 +1,6 @@
+namespace GlobalSharedDataLib.GalmeTo.Models
+{
+  public class LicenseClass
+  {
+  }
+}
