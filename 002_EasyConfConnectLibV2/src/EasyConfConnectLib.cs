@@ -39,7 +39,7 @@ namespace EasyConfConnectLibV2
         {
             // Before any reason has been set, Invalidhash is reported. Reset sets the reason to
             // Undefined explicitly.
-            get => rejectedReason ?? RejectedReason.Invalidhash;
+            get => rejectedReason ?? RejectedReason.MissingInvitationFile;
             private set
             {
                 // The change event fires only when the value actually differs, so setting the same
@@ -227,7 +227,7 @@ namespace EasyConfConnectLibV2
 
                     // Only an open vote or an authorisation change is replayed when entering the
                     // meeting. A closed vote is not shown again.
-                    if (lastVotingActivity != null && (lastVotingActivity.Type == GalmeTo.EnumActivityType.VotingOpen || lastVotingActivity.Type == GalmeTo.EnumActivityType.VotingAuthorisationChange))
+                    if (lastVotingActivity != null && (lastVotingActivity.Type == GalmeTo.EnumActivityType.VotingStarted || lastVotingActivity.Type == GalmeTo.EnumActivityType.VotingAuthorisationChange))
                     {
                         this.OnVotingActivity(lastVotingActivity);
                     }
@@ -275,7 +275,7 @@ namespace EasyConfConnectLibV2
         {
             if (String.IsNullOrEmpty(hash))
             {
-                RejectedReason = RejectedReason.Invalidhash;
+                RejectedReason = RejectedReason.MissingInvitationFile;
                 return;
             }
             HomeUserAccountData accountData = HomeUserAccountData.FromHASH(hash);
@@ -320,7 +320,7 @@ namespace EasyConfConnectLibV2
             }
             else
             {
-                this.RejectedReason = RejectedReason.Invalidhash;
+                this.RejectedReason = RejectedReason.MissingInvitationFile;
             }
         }
 
@@ -343,7 +343,7 @@ namespace EasyConfConnectLibV2
             this.RejectedReason = obj;
             if(this.RejectedReason == RejectedReason.Noscreenshareslots)
             {
-                this.viewState = ViewState.Lobby;
+                this.viewState = ViewState.WaitingRoomPage;
             }
             if (this.RejectedReason == RejectedReason.Novideoslots)
             {
@@ -399,13 +399,13 @@ namespace EasyConfConnectLibV2
 
         private void Reset()
         {
-            this.RejectedReason = RejectedReason.Undefined;
+            this.RejectedReason = RejectedReason.none;
             this.Participants.Clear();
             this.CurrentParticipant = null;
             this.AudioChannels.Clear();
             this.VotingInfo = new VotingInfo();
             this.AgendaInfo = new AgendaItem();
-            this.viewState = ViewState.Disconnected;
+            this.viewState = ViewState.LandingPage;
             this.lastVotingActivity = null;
             this.lastSessionActivity = null;
             this.lastParticipantActivity = null;
@@ -423,7 +423,7 @@ namespace EasyConfConnectLibV2
         {
             switch (type)
             {
-                case enumNorriraStreamingTCP.NorriraStreaming_identify:
+                case enumNorriraStreamingTCP.HomeClientConnectionResponse:
                     IdentifyClass identity = Serialization.DeserializeObject<IdentifyClass>(data);
                     log.Debug($"{type}, name: {identity.participant.ParticipantData}, Present: {identity.participant.ParticipantData.Present}");
                     this.InitializeAllData(identity);
@@ -443,41 +443,41 @@ namespace EasyConfConnectLibV2
                     this.OnOneToOneReceived?.Invoke(this.oneToOneCall);
                     break;
 
-                case enumNorriraStreamingTCP.NorriraStreaming_ScreenShareStartInd:
+                case enumNorriraStreamingTCP.StartScreenSharing:
                     IdentifyClass identify = Serialization.DeserializeObject<IdentifyClass>(data);
                     this.ProcessScreenShareActivity(identify.participant, type);
                     break;
 
-                case enumNorriraStreamingTCP.NorriraStreaming_ScreenShareRequestConf:
+                case enumNorriraStreamingTCP.ScreenSharingIsLive:
                     GalmeTo.ParticipantContainer container = Serialization.DeserializeObject<GalmeTo.ParticipantContainer>(data);
                     this.ProcessScreenShareActivity(container, type);
                     break;
 
-                case enumNorriraStreamingTCP.NorriraStreaming_ScreenShareRequestRej:
+                case enumNorriraStreamingTCP.StopScreenSharing:
                     GalmeTo.ParticipantContainer container2 = Serialization.DeserializeObject<GalmeTo.ParticipantContainer>(data);
                     this.ProcessScreenShareActivity(container2, type);
                     break;
 
-                case enumNorriraStreamingTCP.NorriraStreaming_DeviceStatus:
+                case enumNorriraStreamingTCP.ConnectClientDeviceStatus:
                     List<ConnectClientDeviceStatus> deviceStatus = Serialization.DeserializeObject<List<ConnectClientDeviceStatus>>(data);
                     // Only the status for this SystemID is applied. If no entry matches, Find
                     // returns null and nothing happens.
                     this.ProcessDeviceStatusActivity(deviceStatus.Find((ConnectClientDeviceStatus d) => d.DeviceGuid == this.SystemID));
                     break;
-                case enumNorriraStreamingTCP.NorriraStreaming_AppUIDetails:
+                case enumNorriraStreamingTCP.TellUIdetails:
                     SystemUIdetails uidetails = Serialization.DeserializeObject<SystemUIdetails>(data);
                     OnUIDetails?.Invoke(uidetails);
                     break;
 
-                case enumNorriraStreamingTCP.NorriraStreaming_controlClientTunnelData:
+                case enumNorriraStreamingTCP.ControlClientTunnel:
                     OnControlClientTunnelData?.Invoke(data);
                     break;
 
-                case enumNorriraStreamingTCP.NorriraStreaming_upgradeSoftware:
+                case enumNorriraStreamingTCP.Upgrade:
                     OnUpgradeReceived?.Invoke(data);
                     break;
 
-                case enumNorriraStreamingTCP.NorriraStreaming_OneToOneUpdate:
+                case enumNorriraStreamingTCP.OneToOneCall:
                     OneToOneCallClass receivedData = Serialization.DeserializeObject<OneToOneCallClass>(data);
                     // A Closing update keeps the local microphone state, because the incoming one
                     // would overwrite it.
@@ -506,7 +506,7 @@ namespace EasyConfConnectLibV2
                 case enumNorriraStreamingTCP.NorriraStreaming_VideoChange:
                     //No longer in use. Take care when removing though
                     break;
-                case enumNorriraStreamingTCP.NorriraStreaming_VideoRequest:
+                case enumNorriraStreamingTCP.RequestVideoChannel:
                     //No longer in use. Take care when removing though
                     break;
                 case enumNorriraStreamingTCP.NorriraStreaming_VideoClose:
@@ -515,7 +515,7 @@ namespace EasyConfConnectLibV2
                 case enumNorriraStreamingTCP.NorriraStreaming_Sync:
                     //No longer in use. Take care when removing though
                     break;
-                case enumNorriraStreamingTCP.NorriraStreaming_ChangeAudioChannel:
+                case enumNorriraStreamingTCP.RequestAudioChannel:
                     //No longer in use. Take care when removing though
                     break;
                 case enumNorriraStreamingTCP.NorriraStreaming_SyncResponse:
@@ -524,10 +524,10 @@ namespace EasyConfConnectLibV2
                 case enumNorriraStreamingTCP.NorriraStreaming_Rejected:
                     //No longer in use. Take care when removing though
                     break;
-                case enumNorriraStreamingTCP.NorriraStreaming_ScreenShareRequest:
+                case enumNorriraStreamingTCP.RequestScreenSharing:
                     //No longer in use. Take care when removing though
                     break;
-                case enumNorriraStreamingTCP.NorriraStreaming_RequestKeyFrame:
+                case enumNorriraStreamingTCP.RequestKeyframe:
                     OnRequestKeyframe?.Invoke();
                     break;
             }
@@ -587,7 +587,7 @@ namespace EasyConfConnectLibV2
                             int microphoneSort = 0;
                             if (participantContainer.Seat.SeatData.MicrophoneActive)
                             {
-                                microphoneStatus = RequestStatus.Confirmed;
+                                microphoneStatus = RequestStatus.Active;
                                 // The position in activeSeats is the sort order. It is -1 if the
                                 // seat is not found there.
                                 microphoneSort = identity.initialMeetingConditions.activeSeats.FindIndex((s) => s.Seat.Participant.Id == participantContainer.Id);
@@ -597,7 +597,7 @@ namespace EasyConfConnectLibV2
                             }
                             else if (identity.initialMeetingConditions.requestList.Contains(participantContainer.guid))
                             {
-                                microphoneStatus = RequestStatus.Pending;
+                                microphoneStatus = RequestStatus.Requested;
                                 microphoneSort = identity.initialMeetingConditions.requestList.IndexOf(participantContainer.guid);
                             }
 
@@ -625,7 +625,7 @@ namespace EasyConfConnectLibV2
                                 RaiseHandListSort = raiseHandSort,
                                 ScreenShareStatus = RequestStatus.None,
                                 InWaitingList = participantContainer.ParticipantData.InWaitingQueue,
-                                IsRemoteDelegate = participantContainer.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteDelegate,
+                                IsRemoteDelegate = participantContainer.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteSeat,
                                 VideoChannel = participantContainer.Seat.SeatData.RemoteChannelNumber
                             });
                         }
@@ -644,7 +644,7 @@ namespace EasyConfConnectLibV2
                         RaiseHandListSort = 0,
                         ScreenShareStatus = RequestStatus.None,
                         IsTechnician = identity.IsRemoteTechnician,
-                        IsRemoteDelegate = identity.participant.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteDelegate,
+                        IsRemoteDelegate = identity.participant.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteSeat,
                         InWaitingList = identity.participant.ParticipantData.InWaitingQueue,
                         VideoChannel = identity.participant.Seat.SeatData.RemoteChannelNumber
                     };
@@ -688,21 +688,21 @@ namespace EasyConfConnectLibV2
             var participant = this.Participants.Find((p) => p.ID == participantData.guid);
             if (participant != null)
             {
-                if (type == enumNorriraStreamingTCP.NorriraStreaming_ScreenShareStartInd)
+                if (type == enumNorriraStreamingTCP.StartScreenSharing)
                 {
-                    participant.ScreenShareStatus = RequestStatus.Pending;
+                    participant.ScreenShareStatus = RequestStatus.Requested;
                 }
-                else if (type == enumNorriraStreamingTCP.NorriraStreaming_ScreenShareRequestConf)
+                else if (type == enumNorriraStreamingTCP.ScreenSharingIsLive)
                 {
-                    participant.ScreenShareStatus = RequestStatus.Confirmed;
+                    participant.ScreenShareStatus = RequestStatus.Active;
                 }
-                else if (type == enumNorriraStreamingTCP.NorriraStreaming_ScreenShareRequestRej)
+                else if (type == enumNorriraStreamingTCP.StopScreenSharing)
                 {
                     // A rejection while the seat is still sharing drops the participant back to
                     // Pending rather than None.
                     if (participantData.Seat.SeatData.IsSharingScreen)
                     {
-                        participant.ScreenShareStatus = RequestStatus.Pending;
+                        participant.ScreenShareStatus = RequestStatus.Requested;
                     }
                     else
                     {
@@ -731,27 +731,27 @@ namespace EasyConfConnectLibV2
         {
             switch (type)
             {
-                case GalmeTo.EnumTopic.SessionActivity:
+                case GalmeTo.EnumTopic.Session:
                     GalmeTo.SessionActivity sessionActivity = Serialization.DeserializeObject<GalmeTo.SessionActivity>(xml);
                     this.OnSessionActivity(sessionActivity);
                     break;
 
-                case GalmeTo.EnumTopic.DiscussionActivity:
+                case GalmeTo.EnumTopic.Discussion:
                     GalmeTo.DiscussionActivity disscussionActivity = Serialization.DeserializeObject<GalmeTo.DiscussionActivity>(xml);
                     this.OnDiscussionActivity(disscussionActivity);
                     break;
 
-                case GalmeTo.EnumTopic.ParticipantActivity:
+                case GalmeTo.EnumTopic.Participant:
                     GalmeTo.ParticipantActivity participantActivity = Serialization.DeserializeObject<GalmeTo.ParticipantActivity>(xml);
                     this.OnParticipantActivity(participantActivity);
                     break;
 
-                case GalmeTo.EnumTopic.SeatActivity:
+                case GalmeTo.EnumTopic.Seat:
                     GalmeTo.SeatActivity seatActivity = Serialization.DeserializeObject<GalmeTo.SeatActivity>(xml);
                     this.OnSeatActivity(seatActivity);
                     break;
 
-                case GalmeTo.EnumTopic.VotingActivity:
+                case GalmeTo.EnumTopic.Voting:
                     GalmeTo.VotingActivity votingActivity = Serialization.DeserializeObject<GalmeTo.VotingActivity>(xml);
                     this.OnVotingActivity(votingActivity);
                     break;
@@ -781,11 +781,11 @@ namespace EasyConfConnectLibV2
         {
             // Browser clients and servers older than C_VersionSupportHQandLQvideo receive every
             // frame unfiltered, and for them quality is never adapted.
-            if (streamChannel.controlState.myIdentity.DeviceApp != ClientDeviceApp.Browser && streamChannel.controlState.myIdentity.VersionEasyConfConnect >= GlobalData.C_VersionSupportHQandLQvideo)
+            if (streamChannel.controlState.myIdentity.DeviceApp != ClientDeviceApp.WebRTC && streamChannel.controlState.myIdentity.VersionEasyConfConnect >= GlobalData.C_VersionSupportHQandLQvideo)
             {
                 // && binds tighter than ||, so this condition has four independent parts. Because
                 // of that, the two LQ topics are passed through whatever videoQuality is set to.
-                if (videoQuality == VideoQuality.VQ_High && packet.topic == enumNorriraStreamingUDP.VideoChannelOne || packet.topic == enumNorriraStreamingUDP.VideoChannelOneLQ || videoQuality != VideoQuality.VQ_High && packet.topic == enumNorriraStreamingUDP.VideoScreenshareChannel || packet.topic == enumNorriraStreamingUDP.VideoScreenshareChannelLQ)
+                if (videoQuality == VideoQuality.High && packet.topic == enumNorriraStreamingUDP.VideoRawH264 || packet.topic == enumNorriraStreamingUDP.VideoRawH264LQ || videoQuality != VideoQuality.High && packet.topic == enumNorriraStreamingUDP.VideoScreenshareChannel || packet.topic == enumNorriraStreamingUDP.VideoScreenshareChannelLQ)
                 {
                     OnVideoFrame?.Invoke(packet);
                     // Only ID 1 feeds the lag measurement. PermanentLowQuality stops all automatic
@@ -806,7 +806,7 @@ namespace EasyConfConnectLibV2
         public void EnablePermanentLowQuality()
         {
             this.PermanentLowQuality = true;
-            this.RequestVideoQuality(VideoQuality.VQ_Low);
+            this.RequestVideoQuality(VideoQuality.Low);
         }
 
         /// <summary>
@@ -826,14 +826,14 @@ namespace EasyConfConnectLibV2
             AgendaItem item = new AgendaItem();
             switch (sessionActivity.Type)
             {
-                case GalmeTo.EnumActivityType.SessionOpened:
+                case GalmeTo.EnumActivityType.SessionStarted:
                     item.Title = sessionActivity.Session.SessionData.Subject;
                     item.Description = sessionActivity.Session.SessionData.Description;
                     this.OnAgendaInfoChange?.Invoke(item);
                     break;
 
                 // An empty AgendaItem clears the shown agenda.
-                case GalmeTo.EnumActivityType.SessionClosed:
+                case GalmeTo.EnumActivityType.SessionStopped:
                     this.OnAgendaInfoChange?.Invoke(item);
                     break;
             }
@@ -845,7 +845,7 @@ namespace EasyConfConnectLibV2
         /// <param name="discussionActivity"></param>
         private void OnDiscussionActivity(GalmeTo.DiscussionActivity discussionActivity)
         {
-            if (discussionActivity.Type == GalmeTo.EnumActivityType.RequestListNewPagetSet)
+            if (discussionActivity.Type == GalmeTo.EnumActivityType.RequestListUpdated)
             {
                 var requestList = discussionActivity.Discussion.RequestList.Participants.ParticipantContainer.Select(p => p.guid).ToList();
                 foreach (Participant participant in this.Participants)
@@ -853,11 +853,11 @@ namespace EasyConfConnectLibV2
                     // Participants who are already Pending only have their order updated, or are
                     // cleared when they leave the list. Confirmed participants who are not in the
                     // list are left unchanged.
-                    if (participant.MicrophoneStatus != RequestStatus.Pending)
+                    if (participant.MicrophoneStatus != RequestStatus.Requested)
                     {
                         if (requestList.Contains(participant.ID))
                         {
-                            participant.MicrophoneStatus = RequestStatus.Pending;
+                            participant.MicrophoneStatus = RequestStatus.Requested;
                             participant.MicrophoneStatusListOrder = requestList.IndexOf(participant.ID);
 
                             if (this.viewState == ViewState.InMeeting)
@@ -960,13 +960,13 @@ namespace EasyConfConnectLibV2
             participant.LastName = participantActivity.Participant.ParticipantData.LastName;
             participant.IsOnline = participantActivity.Participant.ParticipantData.Present;
             participant.InWaitingList = participantActivity.Participant.ParticipantData.InWaitingQueue;
-            participant.IsRemoteDelegate = participantActivity.Participant.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteDelegate;
+            participant.IsRemoteDelegate = participantActivity.Participant.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteSeat;
             participant.VideoChannel = participantActivity.Participant.Seat.SeatData.RemoteChannelNumber;
             // The local identity's IsRemoteManage flag gives every participant IsManage.
             participant.IsManage = (participantActivity.Participant.ParticipantData.ManageRights | this.streamChannel.controlState.myIdentity.IsRemoteManage);
-            if (participantActivity.Participant.Seat.SeatData.MicrophoneActive && participant.MicrophoneStatus != RequestStatus.Confirmed)
+            if (participantActivity.Participant.Seat.SeatData.MicrophoneActive && participant.MicrophoneStatus != RequestStatus.Active)
             {
-                participant.MicrophoneStatus = RequestStatus.Confirmed;
+                participant.MicrophoneStatus = RequestStatus.Active;
                 participant.MicrophoneStatusListOrder = ++this.microphoneStatusListOrder;
             }
 
@@ -983,7 +983,7 @@ namespace EasyConfConnectLibV2
                 }
                 else
                 {
-                    this.viewState = ViewState.Disconnected;
+                    this.viewState = ViewState.LandingPage;
                 }
             }
 
@@ -1011,12 +1011,12 @@ namespace EasyConfConnectLibV2
             participant.MiddleName = seatActivity.Seat.Participant.ParticipantData.MiddleName;
             participant.LastName = seatActivity.Seat.Participant.ParticipantData.LastName;
             participant.IsOnline = seatActivity.Seat.Participant.ParticipantData.Present;
-            if (seatActivity.Seat.SeatData.MicrophoneActive && participant.MicrophoneStatus != RequestStatus.Confirmed)
+            if (seatActivity.Seat.SeatData.MicrophoneActive && participant.MicrophoneStatus != RequestStatus.Active)
             {
-                participant.MicrophoneStatus = RequestStatus.Confirmed;
+                participant.MicrophoneStatus = RequestStatus.Active;
                 participant.MicrophoneStatusListOrder = ++this.microphoneStatusListOrder;
             }
-            else if (participant.MicrophoneStatus != RequestStatus.Pending) // microphone seat activity feels a bit bork.
+            else if (participant.MicrophoneStatus != RequestStatus.Requested) // microphone seat activity feels a bit bork.
             {
                 participant.MicrophoneStatus = RequestStatus.None;
             }
@@ -1071,7 +1071,7 @@ namespace EasyConfConnectLibV2
                 UsesCustomAnswers = votingActivity.Voting.VotingData.UsesCustomAnswer,
                 Answers = answers,
                 HasVotingRight = hasVotingRight,
-                HasEnded = votingActivity.Type == GalmeTo.EnumActivityType.VotingClosed,
+                HasEnded = votingActivity.Type == GalmeTo.EnumActivityType.VotingStopped,
                 MyVotedAnswerID = individualVote != null ? individualVote.AnswerId : 0xFE, // 254
                 Quorum = votingActivity.Voting.VotingResults.VotingTotalResults.QuorumText,
                 Majority = votingActivity.Voting.VotingResults.VotingTotalResults.MajorityText
@@ -1098,7 +1098,7 @@ namespace EasyConfConnectLibV2
         public void LeaveMeeting()
         {
             log.Info("Leaving meeting...");
-            this.viewState = ViewState.Disconnected;
+            this.viewState = ViewState.LandingPage;
             streamChannel?.LeaveMeeting();
         }
 
@@ -1110,11 +1110,11 @@ namespace EasyConfConnectLibV2
             }
             // Microphone audio is sent only with a confirmed microphone or an active one-to-one
             // microphone. Screen-share audio needs a confirmed screen share.
-            if (this.CurrentParticipant?.MicrophoneStatus != RequestStatus.Confirmed && screenshare == false && oneToOneCall.SourceMicActive == false)
+            if (this.CurrentParticipant?.MicrophoneStatus != RequestStatus.Active && screenshare == false && oneToOneCall.SourceMicActive == false)
             {
                 return;
             }
-            if (screenshare == true && CurrentParticipant.ScreenShareStatus != RequestStatus.Confirmed)
+            if (screenshare == true && CurrentParticipant.ScreenShareStatus != RequestStatus.Active)
             {
                 return;
             }
@@ -1129,7 +1129,7 @@ namespace EasyConfConnectLibV2
             {
                 return;
             }
-            if (screenshare && CurrentParticipant.ScreenShareStatus != RequestStatus.Confirmed)
+            if (screenshare && CurrentParticipant.ScreenShareStatus != RequestStatus.Active)
             {
                 return;
             }
@@ -1179,12 +1179,12 @@ namespace EasyConfConnectLibV2
 
             switch (viewState)
             {
-                case ViewState.Lobby:
+                case ViewState.WaitingRoomPage:
                     // Hard-coded for one-to-one calls, this is NOT supported, and with the new client is there no UI to change this.
                     oneToOneCall.SourceMicActive = true;
                     // In Lobby the microphone is confirmed locally without asking the server. Only
                     // the one-to-one call state is sent.
-                    CurrentParticipant.MicrophoneStatus = RequestStatus.Confirmed;
+                    CurrentParticipant.MicrophoneStatus = RequestStatus.Active;
                     this.OnParticipantChange?.Invoke(CurrentParticipant);
                     this.SendOneOnOneUpdate();
                     break;
@@ -1215,7 +1215,7 @@ namespace EasyConfConnectLibV2
             }
             switch (viewState)
             {
-                case ViewState.Lobby:
+                case ViewState.WaitingRoomPage:
                     // Hard-coded for one-to-one calls, this is NOT supported, and with the new client is there no UI to change this.
                     oneToOneCall.SourceMicActive = false;
                     CurrentParticipant.MicrophoneStatus = RequestStatus.None;
@@ -1419,8 +1419,8 @@ namespace EasyConfConnectLibV2
         /// <param name="details"></param>
         public void UpdateUIDetails(SystemUIdetails details)
         {
-            byte[] data = Serialization.SerializeObject(details);
-            streamChannel.AddCommandForControl(data, enumNorriraStreamingTCP.NorriraStreaming_SetAppUIDetails);
+            byte[] data = Serialization.SerializeObject<SystemUIdetails>(details);
+            streamChannel.AddCommandForControl(data, enumNorriraStreamingTCP.TellUIdetails);
         }
 
         /// <summary>
@@ -1451,12 +1451,12 @@ namespace EasyConfConnectLibV2
         {
             RequestKeyframeClass req = new RequestKeyframeClass();
             // HighAndLow asks for a keyframe on both the normal and the LQ stream.
-            if (videoQuality == VideoQuality.VQ_High || videoQuality == VideoQuality.VQ_HighAndLow)
+            if (videoQuality == VideoQuality.High || videoQuality == VideoQuality.LowAndHigh)
             {
                 req.streamnumbers = new List<byte> { (byte)streamChannelNumber };
             }
 
-            if (videoQuality == VideoQuality.VQ_Low || videoQuality == VideoQuality.VQ_HighAndLow)
+            if (videoQuality == VideoQuality.Low || videoQuality == VideoQuality.LowAndHigh)
             {
                 req.streamnumbersLQ = new List<byte> { (byte)streamChannelNumber };
             }
@@ -1589,7 +1589,7 @@ namespace EasyConfConnectLibV2
                         ReceivedStreamAlarmCountMax = 0;
                     }
                     LastHighestStampsDiff = gap;
-                    if (videoQuality == VideoQuality.VQ_High) // We recieve the high quality streams
+                    if (videoQuality == VideoQuality.High) // We recieve the high quality streams
                     {
                         // Quality is lowered only when this window is bad and one of the counters
                         // has passed 5. A single isolated gap never causes a drop on its own.
@@ -1597,10 +1597,10 @@ namespace EasyConfConnectLibV2
                         {
                             log.Debug("Requesting low quality...");
                             ClearQualityCounters();
-                            this.RequestVideoQuality(VideoQuality.VQ_Low);
+                            this.RequestVideoQuality(VideoQuality.Low);
                         }
                     }
-                    else if (videoQuality == VideoQuality.VQ_Low) // We recieve the low quality streams
+                    else if (videoQuality == VideoQuality.Low) // We recieve the low quality streams
                     {
                         ReceivedStreamOKCount += 1;
                         // AmountOfPacketsBeforeRenegotiate begins at 400, becomes 150 on approval,
@@ -1610,10 +1610,10 @@ namespace EasyConfConnectLibV2
                         {
                             log.Debug("Requesting low and high quality...");
                             ClearQualityCounters();
-                            this.RequestVideoQuality(VideoQuality.VQ_HighAndLow);
+                            this.RequestVideoQuality(VideoQuality.LowAndHigh);
                         }
                     }
-                    else if (videoQuality == VideoQuality.VQ_HighAndLow) // the true challenger
+                    else if (videoQuality == VideoQuality.LowAndHigh) // the true challenger
                     {
                         // The post-increment compares the old value, so it takes 21 windows in a
                         // row in HighAndLow before high quality is chosen. The OK count is cleared
@@ -1629,7 +1629,7 @@ namespace EasyConfConnectLibV2
                                 AmountOfPacketsBeforeRenegotiate = C_ContinuedReattemptFramesCount;
                             }
                             ClearQualityCounters();
-                            this.RequestVideoQuality(VideoQuality.VQ_High);
+                            this.RequestVideoQuality(VideoQuality.High);
                             RestartEncoder?.Invoke();
                         }
                         else if (ReceivedStreamAlarmCountMax > 5 || LowAndHightTestTimeCount++ > 20) //Timout and error handling
@@ -1647,7 +1647,7 @@ namespace EasyConfConnectLibV2
                             {
                                 AmountOfPacketsBeforeRenegotiate = AmountOfPacketsBeforeRenegotiate * 15 / 10; //Every time the stream fails and reteries, we wait a bit longer before retrying.
                             }
-                            RequestVideoQuality(VideoQuality.VQ_Low);
+                            RequestVideoQuality(VideoQuality.Low);
                         }
                     }
                 }

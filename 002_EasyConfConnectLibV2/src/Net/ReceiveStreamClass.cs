@@ -66,7 +66,7 @@ namespace EasyConfConnectLibV2.Net
             public bool DisconnectThisConnection = false;
             public bool SingleDisconnectThisConnection = false;
             public bool IdentityValid = false;
-            public enumNorriraStreamingTCP topic = enumNorriraStreamingTCP.Unknown;
+            public enumNorriraStreamingTCP topic = enumNorriraStreamingTCP.none;
             public byte[] header = new byte[8];
             public byte[] tmpheader = new byte[8];
             public int maxMessageLength = 20000;
@@ -77,7 +77,7 @@ namespace EasyConfConnectLibV2.Net
             public DateTime lastTransmissionTime = DateTime.Now;
             public DateTime tmpTime = DateTime.Now;
 
-            public EnumDisconnectedReason DisconnectedReason = EnumDisconnectedReason.Initial;
+            public EnumDisconnectedReason DisconnectedReason = EnumDisconnectedReason.NoConnection;
 
             public IdentifyClass myIdentity = new IdentifyClass();
             public List<byte[]> CommandsForCentral = new List<byte[]>();
@@ -312,7 +312,7 @@ namespace EasyConfConnectLibV2.Net
         /// </summary>
         private void ProcessBoschMessages(byte[] decrypteddata, TCPconnecttionStateClass state)
         {
-            GalmeTo.EnumTopic Topic = GalmeTo.EnumTopic.MeetingActivityTopic;
+            GalmeTo.EnumTopic Topic = GalmeTo.EnumTopic.Meeting;
             string utf8string = "";
             try
             {
@@ -335,17 +335,17 @@ namespace EasyConfConnectLibV2.Net
                 {
                     switch (Topic)
                     {
-                        case GalmeTo.EnumTopic.MeetingActivityTopic:
+                        case GalmeTo.EnumTopic.Meeting:
                             {
                                 GalmeTo.MeetingActivity meetingActivity = Serialization.DeserializeObject<GalmeTo.MeetingActivity>(utf8string);
-                                if (meetingActivity.Type == GalmeTo.EnumActivityType.LeaveMeeting)
+                                if (meetingActivity.Type == GalmeTo.EnumActivityType.MeetingStopped)
                                 {
                                     state.myIdentity.initialMeetingConditions = new InitialMeetingConditions();
                                 }
                             }
                             break;
 
-                        case GalmeTo.EnumTopic.SeatActivity:
+                        case GalmeTo.EnumTopic.Seat:
                             {
                                 GalmeTo.SeatActivity seatActivity = Serialization.DeserializeObject<GalmeTo.SeatActivity>(utf8string);
                                 ProcessSeatActivity(seatActivity);
@@ -357,10 +357,10 @@ namespace EasyConfConnectLibV2.Net
                                 }
                             }
                             break;
-                        case GalmeTo.EnumTopic.DiscussionActivity:
+                        case GalmeTo.EnumTopic.Discussion:
                             {
                                 GalmeTo.DiscussionActivity discussionActivity = Serialization.DeserializeObject<GalmeTo.DiscussionActivity>(utf8string);
-                                if (discussionActivity.Type == GalmeTo.EnumActivityType.RequestAnswer)
+                                if (discussionActivity.Type == GalmeTo.EnumActivityType.RequestListUpdated)
                                 {
                                     // A RequestAnswer replaces the whole request list with the
                                     // current participant guids; it is not merged.
@@ -369,7 +369,7 @@ namespace EasyConfConnectLibV2.Net
                             }
                             break;
 
-                        case GalmeTo.EnumTopic.VotingActivity:
+                        case GalmeTo.EnumTopic.Voting:
                             {
                                 GalmeTo.VotingActivity votingActivity = Serialization.DeserializeObject<GalmeTo.VotingActivity>(utf8string);
                                 if (state.myIdentity.initialMeetingConditions != null)
@@ -380,7 +380,7 @@ namespace EasyConfConnectLibV2.Net
                                 ProcessVotingActivity(votingActivity);
                             }
                             break;
-                        case GalmeTo.EnumTopic.ParticipantActivity:
+                        case GalmeTo.EnumTopic.Participant:
                             {
                                 GalmeTo.ParticipantActivity participantActivity = Serialization.DeserializeObject<GalmeTo.ParticipantActivity>(utf8string);
 
@@ -419,7 +419,7 @@ namespace EasyConfConnectLibV2.Net
                             break;
 
 
-                        case GalmeTo.EnumTopic.SessionActivity:
+                        case GalmeTo.EnumTopic.Session:
                             {
                                 GalmeTo.SessionActivity serverActivity = Serialization.DeserializeObject<GalmeTo.SessionActivity>(utf8string);
 
@@ -481,7 +481,7 @@ namespace EasyConfConnectLibV2.Net
             {
                 foreach (var participant in state.myIdentity.initialMeetingConditions.meeting.Participants.ParticipantContainer)
                 {
-                    if (participant.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteIP && participant.Seat.SeatData.RemoteChannelNumber > 0)
+                    if (participant.Seat.SeatData.ConferenceType == GalmeTo.EnumConferenceType.RemoteSeat && participant.Seat.SeatData.RemoteChannelNumber > 0)
                     {
                         remoteAmount++;
                     }
@@ -513,7 +513,7 @@ namespace EasyConfConnectLibV2.Net
             byte[] message = new byte[data.Length + 1];
             message[0] = (byte)tunnelCommand;
             Array.Copy(data, 0, message, 1, data.Length);
-            AddCommandForControl(message, enumNorriraStreamingTCP.RemoteTunnel);
+            AddCommandForControl(message, enumNorriraStreamingTCP.ControlClientTunnel);
         }
         /// <summary>
         /// Layout: 1 byte command, 2-byte port (low byte first), 16-byte connection guid, then
@@ -534,7 +534,7 @@ namespace EasyConfConnectLibV2.Net
             message[2] = (byte)((port >> 8) & 0xff);
             Array.Copy(uid, 0, message, 3, uid.Length);
             Array.Copy(data, 0, message, 3+ uid.Length, length);
-            AddCommandForControl(message, enumNorriraStreamingTCP.RemoteTunnelWithPayload);
+            AddCommandForControl(message, enumNorriraStreamingTCP.TCPIPtunnel);
         }
 
         public void AddCommandForControl(byte[] message, enumNorriraStreamingTCP command)
@@ -656,7 +656,7 @@ namespace EasyConfConnectLibV2.Net
             }
             log.Error(string.Format("Certificate error: {0}", sslPolicyErrors), null);
             //Do not allow this client to communicate with unauthenticated servers.
-            controlState.myIdentity.reason = RejectedReason.UntrustedCertificate;
+            controlState.myIdentity.reason = RejectedReason.RemoteServerNotTrustedCertificate;
             ConnectionStatusChanged?.Invoke();
 
             CertificateError?.Invoke(x509Certificate2);
@@ -671,7 +671,7 @@ namespace EasyConfConnectLibV2.Net
 
             // Zero-length Ident header. It serves as the first hello in plain mode and afterwards
             // as the keep-alive that is sent about once per second.
-            byte[] checkConnectionAlive = Packetization.GenerateHeaderTCP(0, enumNorriraStreamingTCP.Ident);
+            byte[] checkConnectionAlive = Packetization.GenerateHeaderTCP(0, enumNorriraStreamingTCP.KeepAlive);
 
             byte[] tmpReceivedDataBuffer = new byte[2 * 8 * 1024];
 
@@ -735,7 +735,7 @@ namespace EasyConfConnectLibV2.Net
                         // After a Reject that carried redist details, reconnect straight to the
                         // first local address. The identity object from the previous connection is
                         // reused rather than rebuilt.
-                        if (state.DisconnectedReason == EnumDisconnectedReason.RedistAddress)
+                        if (state.DisconnectedReason == EnumDisconnectedReason.DisconnectAndReconnectToLocalServer)
                         {
                             try
                             {
@@ -753,7 +753,7 @@ namespace EasyConfConnectLibV2.Net
 
                         if (clientDeviceApp == ClientDeviceApp.DisplayClient)
                         {
-                            if (state.DisconnectedReason == EnumDisconnectedReason.RedirectAddress && state.myIdentity.ServerAddress == "127.0.0.1")
+                            if (state.DisconnectedReason == EnumDisconnectedReason.DisconnectAndReconnectToLocalhostPort && state.myIdentity.ServerAddress == "127.0.0.1")
                             {
                                 //Running display client: yes redirect local (fast)
                                 preferredAddress = new UriBuilder(Uri.UriSchemeHttp, "127.0.0.1", state.myIdentity.ServerPort).Uri;
@@ -832,7 +832,7 @@ namespace EasyConfConnectLibV2.Net
                                 state.IdentSeen = false;
                                 state.maxMessageLength = 20000;
 
-                                state.DisconnectedReason = EnumDisconnectedReason.NONE;
+                                state.DisconnectedReason = EnumDisconnectedReason.none;
                                 state.ForceDisconnect = false;
 
                                 // Audio, video and command queues are emptied on every new
@@ -925,7 +925,7 @@ namespace EasyConfConnectLibV2.Net
 
                                     if (StopAllThreads || GlobalObjects.ForceClosing)
                                     {
-                                        state.DisconnectedReason = EnumDisconnectedReason.StopAllThreads;
+                                        state.DisconnectedReason = EnumDisconnectedReason.ForceCloseApp;
                                     }
 
 
@@ -942,7 +942,7 @@ namespace EasyConfConnectLibV2.Net
                                     if (state.DisconnectThisConnection || state.SingleDisconnectThisConnection)
                                     {
                                         state.SingleDisconnectThisConnection = false;
-                                        state.DisconnectedReason = EnumDisconnectedReason.DisconnectThisConnection;
+                                        state.DisconnectedReason = EnumDisconnectedReason.LocalDisconnectCommand;
                                     }
 
 
@@ -952,22 +952,22 @@ namespace EasyConfConnectLibV2.Net
                                     // than NONE ends the loop.
                                     if ((tmpTime - state.LastPacketStamp).TotalSeconds > GlobalData.C_HOME_TCP_TIMEOUT)
                                     {
-                                        state.DisconnectedReason = EnumDisconnectedReason.Timeout;
+                                        state.DisconnectedReason = EnumDisconnectedReason.TimeOutConnection;
                                     }
                                     if (!tcpClient.Connected)
                                     {
-                                        state.DisconnectedReason = EnumDisconnectedReason.NotConnected;
+                                        state.DisconnectedReason = EnumDisconnectedReason.TCPdisconnected;
                                     }
 
                                     // Changing ServerAddress from outside makes the current link
                                     // drop so that it reconnects to the new address.
                                     if (userAccountData.ServerAddress != LastStreamSource)
                                     {
-                                        state.DisconnectedReason = EnumDisconnectedReason.StreamSource;
+                                        state.DisconnectedReason = EnumDisconnectedReason.ConnectionDetailsChanged;
                                     }
 
 
-                                    if (state.DisconnectedReason != EnumDisconnectedReason.NONE || state.DisconnectThisConnection)
+                                    if (state.DisconnectedReason != EnumDisconnectedReason.none || state.DisconnectThisConnection)
                                     {
                                         break;
                                     }
@@ -1014,7 +1014,7 @@ namespace EasyConfConnectLibV2.Net
                                             log.Error(string.Format("Handshake mode: TCP illegal message size from {0}, larger than 2 Kbyte", tcpClient.RemoteEndPoint), null);
                                             break;
                                         }
-                                        if (state.topic != enumNorriraStreamingTCP.Ident && state.topic != enumNorriraStreamingTCP.Reject)
+                                        if (state.topic != enumNorriraStreamingTCP.KeepAlive && state.topic != enumNorriraStreamingTCP.HomeClientConnectionResponse)
                                         {
                                             log.Error(string.Format("Handshake mode: TCP illegal topic received from {0}, {1}", tcpClient.RemoteEndPoint, state.topic), null);
                                             break;
@@ -1041,7 +1041,7 @@ namespace EasyConfConnectLibV2.Net
 
                                         switch (state.topic)
                                         {
-                                            case enumNorriraStreamingTCP.Ident: //Try to connect
+                                            case enumNorriraStreamingTCP.KeepAlive: //Try to connect
                                                 {
                                                     // Only the first Ident on a connection is answered,
                                                     // and the answer is this client's identity sent as
@@ -1063,7 +1063,7 @@ namespace EasyConfConnectLibV2.Net
                                                         state.myIdentity = CreateIdentifyObject(userAccountData.RemoteAuthenticationID, userAccountData.HostRoomGuid, SessionId, systemGuid, systemName, requestedchannels);
                                                         if (state.IsVideo)
                                                         {
-                                                            state.myIdentity.identityType = IdentityType.RemoteVideo;
+                                                            state.myIdentity.identityType = IdentityType.VideoOnly;
                                                         }
                                                         state.myIdentity.DeviceApp = clientDeviceApp;
                                                         state.myIdentity.IsDummyClient = !RealFirstUser;
@@ -1077,11 +1077,11 @@ namespace EasyConfConnectLibV2.Net
 
                                                     byte[] encrypdata = GlobalSharedDataLib.Net.Encryption.Chart.Instance.EncryptCompress(sendbytesIndentity, 1);
 
-                                                    byte[] sendbytesArrayOut = Packetization.GenerateHeaderAndRawDataTCP(encrypdata, enumNorriraStreamingTCP.Vectors);
+                                                    byte[] sendbytesArrayOut = Packetization.GenerateHeaderAndRawDataTCP(encrypdata, enumNorriraStreamingTCP.Identify);
                                                     networkStream.Write(sendbytesArrayOut, 0, sendbytesArrayOut.Length);
                                                 }
                                                 break;
-                                            case enumNorriraStreamingTCP.Reject:
+                                            case enumNorriraStreamingTCP.HomeClientConnectionResponse:
                                                 {
                                                     if (state.messageLength > 0)
                                                     {
@@ -1102,13 +1102,13 @@ namespace EasyConfConnectLibV2.Net
                                                     // reconnects. DisplayServerVersionOld is the path
                                                     // that switches to TLS and continues. Every other
                                                     // reason closes the connection.
-                                                    if (state.myIdentity.reason == RejectedReason.ServerRedirect)
+                                                    if (state.myIdentity.reason == RejectedReason.RedirectConnection)
                                                     {
                                                         state.myIdentity.ServerAddress = reject.ServerAddress;
                                                         state.myIdentity.ServerPort = reject.ServerPort;
-                                                        state.DisconnectedReason = EnumDisconnectedReason.RedirectAddress;
+                                                        state.DisconnectedReason = EnumDisconnectedReason.DisconnectAndReconnectToLocalhostPort;
                                                     }
-                                                    else if (state.myIdentity.reason == RejectedReason.DisplayServerVersionOld)
+                                                    else if (state.myIdentity.reason == RejectedReason.Continue)
                                                     {
                                                         state.IdentSeen = false;
                                                         Thread.Sleep(250);
@@ -1140,14 +1140,14 @@ namespace EasyConfConnectLibV2.Net
                                                             catch (AuthenticationException e)
                                                             {
                                                                 log.Error(string.Format("{0}: {1}", "AuthenticationException exception", e.Message), e);
-                                                                state.DisconnectedReason = EnumDisconnectedReason.AuthenticationException;
+                                                                state.DisconnectedReason = EnumDisconnectedReason.SSLconnectionException;
                                                                 requestDummmyClose = true;
                                                                 break;
                                                             }
                                                             catch (Exception e)
                                                             {
                                                                 log.Error(string.Format("{0}: {1}", "sslStream exception", e.InnerException?.Message), null);
-                                                                state.DisconnectedReason = EnumDisconnectedReason.AuthenticationException;
+                                                                state.DisconnectedReason = EnumDisconnectedReason.SSLconnectionException;
                                                                 requestDummmyClose = true;
                                                                 break;
                                                             }
@@ -1176,13 +1176,13 @@ namespace EasyConfConnectLibV2.Net
                                                         // Identity is resent through the normal command
                                                         // queue, encrypted and over the TLS stream, once the
                                                         // handshake is done.
-                                                        AddCommandForControl(sendbytesIndentity, enumNorriraStreamingTCP.Vectors, state);
+                                                        AddCommandForControl(sendbytesIndentity, enumNorriraStreamingTCP.Identify, state);
 
                                                     }
                                                     else
                                                     {
                                                         requestDummmyClose = true;
-                                                        state.DisconnectedReason = EnumDisconnectedReason.Error;
+                                                        state.DisconnectedReason = EnumDisconnectedReason.UnexpectedAnswerFromServer;
                                                     }
                                                 }
                                                 break;
@@ -1228,7 +1228,7 @@ namespace EasyConfConnectLibV2.Net
                                             DoChangeAudioChannel = false;
                                             byte[] channelcmd = { topSettings.applicationSettings.ChannelNumber };
 
-                                            AddCommandForControl(channelcmd, enumNorriraStreamingTCP.ChangeAudioChannel);
+                                            AddCommandForControl(channelcmd, enumNorriraStreamingTCP.RequestAudioChannel);
                                         }
                                     }
 
@@ -1277,7 +1277,7 @@ namespace EasyConfConnectLibV2.Net
                                             {
                                                 //Send Audio To  central UDP
                                                 byte[] sendBytesUDP = Packetization.GenerateHeaderAndRawDataUDP(encodedList[j].packet, encodedList[j].ID, encodedList[j].stamp, enumNorriraStreamingUDP.Keepalive);
-                                                byte[] sendbytesTCP = Packetization.GenerateHeaderAndRawDataTCP(sendBytesUDP, enumNorriraStreamingTCP.AudioAndVideo);
+                                                byte[] sendbytesTCP = Packetization.GenerateHeaderAndRawDataTCP(sendBytesUDP, enumNorriraStreamingTCP.RawAVdata);
 
                                                 CommandsToSend.Add(sendbytesTCP);
                                                 doTCP = false;
@@ -1291,7 +1291,7 @@ namespace EasyConfConnectLibV2.Net
                                                     if (doTCP && encodedList[j].ID == ScreenShareAudioChannelID)
                                                     {
                                                         byte[] sendBytesUDP = Packetization.GenerateHeaderAndRawDataUDP(encodedList[j].packet, encodedList[j].ID, encodedList[j].stamp, enumNorriraStreamingUDP.Keepalive);
-                                                        byte[] sendbytesTCP = Packetization.GenerateHeaderAndRawDataTCP(sendBytesUDP, enumNorriraStreamingTCP.AudioAndVideo);
+                                                        byte[] sendbytesTCP = Packetization.GenerateHeaderAndRawDataTCP(sendBytesUDP, enumNorriraStreamingTCP.RawAVdata);
                                                         CommandsToSend.Add(sendbytesTCP);
                                                     }
                                                 }
@@ -1322,8 +1322,8 @@ namespace EasyConfConnectLibV2.Net
                                                     foreach (PacketAndStamp videopacket in sendVideoPacketList)
                                                     {
                                                         //Send Video To  central UDP
-                                                        byte[] sendBytesUDP = Packetization.GenerateHeaderAndRawDataUDP(videopacket.packet, videopacket.ID, videopacket.stamp, enumNorriraStreamingUDP.VideoUser);
-                                                        byte[] sendbytesTCP = Packetization.GenerateHeaderAndRawDataTCP(sendBytesUDP, enumNorriraStreamingTCP.AudioAndVideo);
+                                                        byte[] sendBytesUDP = Packetization.GenerateHeaderAndRawDataUDP(videopacket.packet, videopacket.ID, videopacket.stamp, enumNorriraStreamingUDP.VideoRawH264);
+                                                        byte[] sendbytesTCP = Packetization.GenerateHeaderAndRawDataTCP(sendBytesUDP, enumNorriraStreamingTCP.RawAVdata);
                                                         CommandsToSend.Add(sendbytesTCP);
 
                                                         // ID 63 is counted as presentation. Every packet
@@ -1338,7 +1338,7 @@ namespace EasyConfConnectLibV2.Net
                                                         {
                                                             AVsyncSendCounter++;
                                                         }
-                                                        CommandsToSend.Add(Packetization.GenerateHeaderAndRawDataTCP(new byte[] { videopacket.ID }, enumNorriraStreamingTCP.FeedbackConfirmPacket));
+                                                        CommandsToSend.Add(Packetization.GenerateHeaderAndRawDataTCP(new byte[] { videopacket.ID }, enumNorriraStreamingTCP.AVsyncMessage));
                                                     }
                                                 }
                                                 sendVideoPacketList.Clear();
@@ -1377,9 +1377,9 @@ namespace EasyConfConnectLibV2.Net
                                         // from this side or from a failure. Redirects, soft
                                         // disconnects, errors and lost sockets skip it, and they
                                         // also skip the session reset below.
-                                        if (state.DisconnectedReason != EnumDisconnectedReason.DisconnectThisConnection && state.DisconnectedReason != EnumDisconnectedReason.NONE && state.DisconnectedReason != EnumDisconnectedReason.RedirectAddress && state.DisconnectedReason != EnumDisconnectedReason.Error && state.DisconnectedReason != EnumDisconnectedReason.NotConnected)
+                                        if (state.DisconnectedReason != EnumDisconnectedReason.LocalDisconnectCommand && state.DisconnectedReason != EnumDisconnectedReason.none && state.DisconnectedReason != EnumDisconnectedReason.DisconnectAndReconnectToLocalhostPort && state.DisconnectedReason != EnumDisconnectedReason.UnexpectedAnswerFromServer && state.DisconnectedReason != EnumDisconnectedReason.TCPdisconnected)
                                         {
-                                            byte[] sendBytesCommandDisconnect = Packetization.GenerateHeaderTCP(0, enumNorriraStreamingTCP.CommandDisconnect);
+                                            byte[] sendBytesCommandDisconnect = Packetization.GenerateHeaderTCP(0, enumNorriraStreamingTCP.DoDisconnect);
                                             SSLsendData(state.dataStream, sendBytesCommandDisconnect, state, true);
                                             state.dataStream.Flush();
                                             // Gives the server 500 ms to take the disconnect
@@ -1403,7 +1403,7 @@ namespace EasyConfConnectLibV2.Net
                                     }
                                     else
                                     {
-                                        byte[] sendBytesCommandDisconnect = Packetization.GenerateHeaderTCP(0, enumNorriraStreamingTCP.CommandDisconnect);
+                                        byte[] sendBytesCommandDisconnect = Packetization.GenerateHeaderTCP(0, enumNorriraStreamingTCP.DoDisconnect);
                                         SSLsendData(state.dataStream, sendBytesCommandDisconnect, state, true);
 
                                         state.dataStream.Flush();
@@ -1438,7 +1438,7 @@ namespace EasyConfConnectLibV2.Net
                             {
                                 // Waits up to 1 s for a write in progress to release the handle
                                 // before disposing. Redist and timeout closes skip the wait.
-                                if (state.DisconnectedReason != EnumDisconnectedReason.RedistAddress && state.DisconnectedReason != EnumDisconnectedReason.Timeout)
+                                if (state.DisconnectedReason != EnumDisconnectedReason.DisconnectAndReconnectToLocalServer && state.DisconnectedReason != EnumDisconnectedReason.TimeOutConnection)
                                 {
                                     state.sendWaitHandle.WaitOne(1000);
                                 }
@@ -1472,7 +1472,7 @@ namespace EasyConfConnectLibV2.Net
 
                         // Redist, redirect and forced closes reconnect at once; every other reason
                         // waits 1 s first.
-                        if (state.DisconnectedReason != EnumDisconnectedReason.RedistAddress && state.DisconnectedReason != EnumDisconnectedReason.RedirectAddress && state.DisconnectedReason != EnumDisconnectedReason.DummyVideo)
+                        if (state.DisconnectedReason != EnumDisconnectedReason.DisconnectAndReconnectToLocalServer && state.DisconnectedReason != EnumDisconnectedReason.DisconnectAndReconnectToLocalhostPort && state.DisconnectedReason != EnumDisconnectedReason.DummyVideo)
                         {
                             Thread.Sleep(1000);
                         }
@@ -1508,7 +1508,7 @@ namespace EasyConfConnectLibV2.Net
         public void RequestVideoChannels(byte[] channels)
         {
             LastVideoChannel = channels;
-            AddCommandForControl(LastVideoChannel, enumNorriraStreamingTCP.RequestChannel);
+            AddCommandForControl(LastVideoChannel, enumNorriraStreamingTCP.RequestVideoChannel);
         }
 
         /// <summary>
@@ -1517,7 +1517,7 @@ namespace EasyConfConnectLibV2.Net
         /// </summary>
         public void RequestVideoQuality(byte level)
         {
-            AddCommandForControl(new byte[] { level }, enumNorriraStreamingTCP.SetQualityLevel);
+            AddCommandForControl(new byte[] { level }, enumNorriraStreamingTCP.RequestVideoQuality);
             if (LastVideoQuality != level && level == 1)
             {
                 if (!ControlSupportsVideo)
@@ -1541,7 +1541,7 @@ namespace EasyConfConnectLibV2.Net
         /// </summary>
         bool SSLsendData(Stream clientClass, byte[] data, TCPconnecttionStateClass state, bool force = false)
         {
-            if (force || state.DisconnectedReason == EnumDisconnectedReason.NONE)
+            if (force || state.DisconnectedReason == EnumDisconnectedReason.none)
             {
                 if (state.sendWaitHandle.WaitOne(10000))
                 {
@@ -1616,7 +1616,7 @@ namespace EasyConfConnectLibV2.Net
             // this connection.
             if (state.topic == enumNorriraStreamingTCP.Upgrade)
             {
-                state.myIdentity.reason = RejectedReason.DownloadingUpgrade;
+                state.myIdentity.reason = RejectedReason.WaitingForUpgrade;
 
                 ConnectionStatusChanged?.Invoke();
                 tcpClient.ReceiveTimeout = 120000;
@@ -1671,11 +1671,11 @@ namespace EasyConfConnectLibV2.Net
                 // uses key 1.
                 switch (topic2)
                 {
-                    case enumNorriraStreamingTCP.Ident:
-                    case enumNorriraStreamingTCP.AudioAndVideo:
+                    case enumNorriraStreamingTCP.KeepAlive:
+                    case enumNorriraStreamingTCP.RawAVdata:
                         break;
                     default:
-                        if (topic2 != enumNorriraStreamingTCP.FeedbackConfirmPacket && topic2 != enumNorriraStreamingTCP.CommandDisconnect && topic2 != enumNorriraStreamingTCP.Upgrade)
+                        if (topic2 != enumNorriraStreamingTCP.AVsyncMessage && topic2 != enumNorriraStreamingTCP.DoDisconnect && topic2 != enumNorriraStreamingTCP.Upgrade)
                             receivedData = GlobalSharedDataLib.Net.Encryption.Chart.Instance.DeCryptDecrompress(receivedData, 1);
 
                         break;
@@ -1695,13 +1695,13 @@ namespace EasyConfConnectLibV2.Net
             }
             switch (topic2)
             {
-                case enumNorriraStreamingTCP.Reject:
+                case enumNorriraStreamingTCP.HomeClientConnectionResponse:
                     state.myIdentity = Serialization.DeserializeObject<IdentifyClass>(receivedData);
                     // Redist details mean the server wants this client on a local address. The
                     // link breaks and reconnects there, and approval is not processed.
                     if (state.myIdentity.RedistServerDetails?.Count > 0)
                     {
-                        state.DisconnectedReason = EnumDisconnectedReason.RedistAddress;
+                        state.DisconnectedReason = EnumDisconnectedReason.DisconnectAndReconnectToLocalServer;
                     }
                     else
                     {
@@ -1717,8 +1717,8 @@ namespace EasyConfConnectLibV2.Net
                                 // The video link re-sends the last channel request and quality
                                 // level after every approval, because the server does not keep
                                 // them across reconnects.
-                                AddCommandForControl(LastVideoChannel, enumNorriraStreamingTCP.RequestChannel);
-                                AddCommandForControl(new byte[] { LastVideoQuality }, enumNorriraStreamingTCP.SetQualityLevel);
+                                AddCommandForControl(LastVideoChannel, enumNorriraStreamingTCP.RequestVideoChannel);
+                                AddCommandForControl(new byte[] { LastVideoQuality }, enumNorriraStreamingTCP.RequestVideoQuality);
                             }
                         }
                         // A display client may send video at once, with no join or key-frame wait.
@@ -1741,7 +1741,7 @@ namespace EasyConfConnectLibV2.Net
                     }
                     break;
 
-                case enumNorriraStreamingTCP.RemoteTunnelWithPayload:
+                case enumNorriraStreamingTCP.TCPIPtunnel:
                     {
                         // no filtering required, as server only re-publishes tunnel-messages between different clients
                         if (!state.IsVideo)
@@ -1758,14 +1758,14 @@ namespace EasyConfConnectLibV2.Net
                     break;
 
 
-                case enumNorriraStreamingTCP.BoschMessage:
+                case enumNorriraStreamingTCP.BoschSWSMD:
                     if (!state.IsVideo)
                     {
                         ProcessBoschMessages(receivedData, state);
                     }
                     break;
 
-                case enumNorriraStreamingTCP.FeedbackConfirmPacket:
+                case enumNorriraStreamingTCP.AVsyncMessage:
                     {
                         if (!ControlSupportsVideo && !state.IsVideo)
                         {
@@ -1795,7 +1795,7 @@ namespace EasyConfConnectLibV2.Net
                         }
                     }
                     break;
-                case enumNorriraStreamingTCP.AudioAndVideo:
+                case enumNorriraStreamingTCP.RawAVdata:
                     {
                         // Only RealFirstUser handles incoming audio and video.
                         if (!RealFirstUser)
@@ -1807,7 +1807,7 @@ namespace EasyConfConnectLibV2.Net
                         DebugAmountOfBytesReceived += receivedData.Length;
                     }
                     break;
-                case enumNorriraStreamingTCP.CommandDisconnect:
+                case enumNorriraStreamingTCP.DoDisconnect:
                     {
                         // A server-side disconnect clears meeting state on either link. Only the
                         // control link clears the session and raises the UI events.
@@ -1830,17 +1830,17 @@ namespace EasyConfConnectLibV2.Net
 
                 case enumNorriraStreamingTCP.Upgrade:
                     break;
-                case enumNorriraStreamingTCP.RequestChannel:
+                case enumNorriraStreamingTCP.RequestVideoChannel:
                     break;
-                case enumNorriraStreamingTCP.ChangeAudioChannel:
+                case enumNorriraStreamingTCP.RequestAudioChannel:
                     break;
-                case enumNorriraStreamingTCP.SetQualityLevel:
+                case enumNorriraStreamingTCP.RequestVideoQuality:
                     break;
                 case enumNorriraStreamingTCP.RequestKeyframe:
                     break;
-                case enumNorriraStreamingTCP.Toggle:
+                case enumNorriraStreamingTCP.RequestMike:
                     break;
-                case enumNorriraStreamingTCP.Join:
+                case enumNorriraStreamingTCP.JoinMeeting:
                     break;
                 case enumNorriraStreamingTCP.Upgradeable:
                     break;
@@ -1850,17 +1850,17 @@ namespace EasyConfConnectLibV2.Net
                     break;
                 case enumNorriraStreamingTCP.RemoteAudio:
                     break;
-                case enumNorriraStreamingTCP.UpdateMeeting:
+                case enumNorriraStreamingTCP.OneToOneCall:
                     break;
                 case enumNorriraStreamingTCP.InitiateWebRTCallReceived:
                     break;
                 case enumNorriraStreamingTCP.ShowhandToggle:
                     break;
-                case enumNorriraStreamingTCP.ApproveDelegate:
+                case enumNorriraStreamingTCP.ApproveDelegateFromWaitingList:
                     break;
-                case enumNorriraStreamingTCP.ToggleScreenShare:
+                case enumNorriraStreamingTCP.RequestScreenSharing:
                     break;
-                case enumNorriraStreamingTCP.RemoteTunnel:
+                case enumNorriraStreamingTCP.ControlClientTunnel:
                     break;
                 case enumNorriraStreamingTCP.RemoteTunnelLanMessage:
                     break;
@@ -1869,7 +1869,7 @@ namespace EasyConfConnectLibV2.Net
 
         public void JoinMeeting()
         {
-            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.Join);
+            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.JoinMeeting);
         }
         /// <summary>
         /// Disconnect commands are queued on both links, and the send loops get 300 ms to flush
@@ -1880,8 +1880,8 @@ namespace EasyConfConnectLibV2.Net
             SessionId = Guid.Empty;
             OnDisconnected?.Invoke();
 
-            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.CommandDisconnect, controlState);
-            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.CommandDisconnect, videoState);
+            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.DoDisconnect, controlState);
+            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.DoDisconnect, videoState);
 
 
             Thread.Sleep(300);
@@ -1892,13 +1892,13 @@ namespace EasyConfConnectLibV2.Net
         }
         public void ToggleMic()
         {
-            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.Toggle);
+            AddCommandForControl(new byte[0], enumNorriraStreamingTCP.RequestMike);
 
         }
         public void UpdateOneToOneCall(OneToOneCallClass oneToOneCallClass)
         {
             byte[] sendbytesIndentity = Serialization.SerializeObject<OneToOneCallClass>(oneToOneCallClass);
-            AddCommandForControl(sendbytesIndentity, enumNorriraStreamingTCP.UpdateMeeting);
+            AddCommandForControl(sendbytesIndentity, enumNorriraStreamingTCP.OneToOneCall);
         }
         public void ToggleRaiseHand()
         {
@@ -1906,16 +1906,16 @@ namespace EasyConfConnectLibV2.Net
         }
         public void ApproveDelegate(Guid Id)
         {
-            AddCommandForControl(Id.ToByteArray(), enumNorriraStreamingTCP.ApproveDelegate);
+            AddCommandForControl(Id.ToByteArray(), enumNorriraStreamingTCP.ApproveDelegateFromWaitingList);
         }
         public void SendDelegateToWaitingRoom(Guid Id)
         {
-            AddCommandForControl(Id.ToByteArray(), enumNorriraStreamingTCP.SendDelegateToWaitingRoom);
+            AddCommandForControl(Id.ToByteArray(), enumNorriraStreamingTCP.SendDelegateToWaitingList);
         }
         public void ToggleScreenShare()
         {
             byte[] byteArray = Serialization.SerializeObject<IdentifyClass>(controlState.myIdentity);
-            AddCommandForControl(byteArray, enumNorriraStreamingTCP.ToggleScreenShare);
+            AddCommandForControl(byteArray, enumNorriraStreamingTCP.RequestScreenSharing);
         }
         /// <summary>
         /// Screen-share audio uses channel ID 244. While sharing, packets on that channel are
@@ -1937,7 +1937,7 @@ namespace EasyConfConnectLibV2.Net
         public void SendStatistics(string jsonStatistics)
         {
             byte[] byteArray = Serialization.SerializeObject<string>(jsonStatistics);
-            AddCommandForControl(byteArray, enumNorriraStreamingTCP.Statistics);
+            AddCommandForControl(byteArray, enumNorriraStreamingTCP.UpdateStatistics);
         }
 
         /// <summary>
@@ -2009,7 +2009,7 @@ namespace EasyConfConnectLibV2.Net
                                 if (!state.myIdentity.HasJoined)
                                 {
                                     Thread.Sleep(200);
-                                    AddCommandForControl(new byte[0], enumNorriraStreamingTCP.Join);
+                                    AddCommandForControl(new byte[0], enumNorriraStreamingTCP.JoinMeeting);
                                 }
                             }
                         }
@@ -2025,7 +2025,7 @@ namespace EasyConfConnectLibV2.Net
                                     bool InstantMic = topSettings.InstantMic;
                                     if (InstantJoin)
                                     {
-                                        AddCommandForControl(new byte[0], enumNorriraStreamingTCP.Join);
+                                        AddCommandForControl(new byte[0], enumNorriraStreamingTCP.JoinMeeting);
 
                                         // InstantMic toggles the mic only if this seat is not
                                         // already among the active seats, so an active mic is not
@@ -2042,7 +2042,7 @@ namespace EasyConfConnectLibV2.Net
                                             }
                                             if (!alreadyActive)
                                             {
-                                                AddCommandForControl(new byte[0], enumNorriraStreamingTCP.Toggle);
+                                                AddCommandForControl(new byte[0], enumNorriraStreamingTCP.RequestMike);
                                             }
                                         }
                                     }
@@ -2050,7 +2050,7 @@ namespace EasyConfConnectLibV2.Net
                                 else
                                 {
                                     Thread.Sleep(200);
-                                    AddCommandForControl(new byte[0], enumNorriraStreamingTCP.Join);
+                                    AddCommandForControl(new byte[0], enumNorriraStreamingTCP.JoinMeeting);
                                 }
                             }
 
@@ -2097,7 +2097,7 @@ namespace EasyConfConnectLibV2.Net
                     ushort TimeStampOfPAcket = BitConverter.ToUInt16(receivedData, 5);
                     byte ID = receivedData[0];
 
-                    if (type == enumNorriraStreamingUDP.AudioUser || type == enumNorriraStreamingUDP.VideoUser || type == enumNorriraStreamingUDP.Keepalive)
+                    if (type == enumNorriraStreamingUDP.AudioRawOpusMono44800 || type == enumNorriraStreamingUDP.VideoRawH264 || type == enumNorriraStreamingUDP.Keepalive)
                     {
                         byte[] receivedDataBuffer2 = new byte[receivedData.Length - 8];
                         Array.Copy(receivedData, 8, receivedDataBuffer2, 0, receivedData.Length - 8);
@@ -2118,7 +2118,7 @@ namespace EasyConfConnectLibV2.Net
                                         if (receivedData.Length - 8 > 0)
                                         {
                                             receivedDataBuffer2 = GlobalSharedDataLib.Net.Encryption.Chart.Instance.DeCrypt(receivedDataBuffer2, 0, -1);
-                                            OnAudioPacketReceived?.Invoke(new PacketAndStamp(receivedDataBuffer2, TimeStampOfPAcket, ID, enumNorriraStreamingUDP.AudioUser));
+                                            OnAudioPacketReceived?.Invoke(new PacketAndStamp(receivedDataBuffer2, TimeStampOfPAcket, ID, enumNorriraStreamingUDP.AudioRawOpusMono44800));
                                             DEBUGaudioPacketsReceived++;
                                         }
                                     }
@@ -2128,7 +2128,7 @@ namespace EasyConfConnectLibV2.Net
                                 }
                             }
                         }
-                        else if (type == enumNorriraStreamingUDP.VideoUser)
+                        else if (type == enumNorriraStreamingUDP.VideoRawH264)
                         {
                             if (ControlSupportsVideo || IsVideo)
                             {
@@ -2173,7 +2173,7 @@ namespace EasyConfConnectLibV2.Net
                     {
                         return false;
                     }
-                    if (state.DisconnectedReason != EnumDisconnectedReason.NONE)
+                    if (state.DisconnectedReason != EnumDisconnectedReason.none)
                     {
                         return false;
                     }
@@ -2249,12 +2249,12 @@ namespace EasyConfConnectLibV2.Net
                         if (value)
                         {
                             byte[] channelcmd = { 0 };
-                            AddCommandForControl(channelcmd, enumNorriraStreamingTCP.ChangeAudioChannel);
+                            AddCommandForControl(channelcmd, enumNorriraStreamingTCP.RequestAudioChannel);
                         }
                         else
                         {
                             byte[] channelcmd = { topSettings.applicationSettings.ChannelNumber };
-                            AddCommandForControl(channelcmd, enumNorriraStreamingTCP.ChangeAudioChannel);
+                            AddCommandForControl(channelcmd, enumNorriraStreamingTCP.RequestAudioChannel);
                         }
                     }
 
@@ -2267,7 +2267,7 @@ namespace EasyConfConnectLibV2.Net
         public void SendCastedVote(GalmeTo.VotingActivity vote)
         {
             byte[] sendbytesIndentity = Serialization.SerializeObject<GalmeTo.VotingActivity>(vote);
-            AddBoschToQueue(GalmeTo.EnumTopic.VotingActivity, sendbytesIndentity);
+            AddBoschToQueue(GalmeTo.EnumTopic.Voting, sendbytesIndentity);
         }
 
         IdentifyClass CreateIdentifyObject(Guid RemoteID, Guid HostRoomGuid, Guid sessionID, Guid SytemGuid, string SystemName, byte[] Requestedchannels = null)
@@ -2390,7 +2390,7 @@ namespace EasyConfConnectLibV2.Net
         {
             List<ConnectClientDeviceStatus> clientDeviceStatusList = new List<ConnectClientDeviceStatus>() { status };
             byte[] byteArray = Serialization.SerializeObject<List<ConnectClientDeviceStatus>>(clientDeviceStatusList);
-            AddCommandForControl(byteArray, enumNorriraStreamingTCP.ClientDeviceStatus);
+            AddCommandForControl(byteArray, enumNorriraStreamingTCP.ConnectClientDeviceStatus);
         }
 
         public int EncodedBytesCnt = 0;

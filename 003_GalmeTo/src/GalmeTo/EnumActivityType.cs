@@ -56,6 +56,13 @@ public enum EnumActivityType
 	MicrophoneTestFailed,
 	MeetingPreperationStarted,
 	MeetingBehaviorUpdated,
+	VotingAuthorisationChange,
+	CastIndividualResult,
+	FreeSeat,
+	LocalAction,
+	SeatTypeChange,
+	LogMessage,
+	ClearLogMessageQueue,
 	/// <summary>
 	/// Additions before this member take 50 onward, so they will not collide with the 1000 range.
 	/// </summary>

@@ -14,5 +14,9 @@ namespace GalmeTo
 		Voting = 6,
 		TestSystem = 11,
 		SpeechtimeUpdate = 1000,
+		CreateMeeting = 7,
+		Message = 8,
+		Screen = 9,
+		LogAudio = 10,
 	}
 }

@@ -7,6 +7,6 @@ namespace EasyConfConnectLibV2.Net.Models.Api
         /// <summary>
         /// A new call starts Idle until something assigns another state.
         /// </summary>
-        public ConnectionState State { get; set; } = ConnectionState.Idle;
+        public ConnectionState State { get; set; } = ConnectionState.Closed;
     }
 }

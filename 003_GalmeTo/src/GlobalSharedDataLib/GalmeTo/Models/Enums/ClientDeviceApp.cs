@@ -12,6 +12,7 @@ namespace GlobalSharedDataLib.GalmeTo.Models.Enums
         AppleIOS,
         AppleMACOS,
         Android,
-        WebRTC
+        WebRTC,
+        DisplayClient
     }
 }

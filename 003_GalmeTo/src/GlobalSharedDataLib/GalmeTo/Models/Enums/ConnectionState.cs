@@ -7,6 +7,7 @@ namespace GlobalSharedDataLib.GalmeTo.Models.Enums
 	{
 		Establish,
 		Active,
-		Closed
+		Closed,
+		Closing
 	}
 }

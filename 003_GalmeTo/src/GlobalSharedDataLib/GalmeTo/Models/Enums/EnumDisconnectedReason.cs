@@ -21,6 +21,7 @@ namespace GlobalSharedDataLib.GalmeTo.Models.Enums
     UnexpectedAnswerFromServer,
     DisconnectAndReconnectToLocalServer,
     NoConnection,
-    DisconnectAndReconnectToLocalhostPort
+    DisconnectAndReconnectToLocalhostPort,
+    DummyVideo
   }
 }

@@ -48,5 +48,10 @@ public enum RejectedReason
 	ClientNotLocalHost,
 	ClientInWaitingQueue,
 	ApprovedAsTechnician,
-	RedirectConnection
+	RedirectConnection,
+	BoardDiscunnected,
+	UnhandledException,
+	Voting,
+	Noscreenshareslots,
+	Novideoslots
 }

@@ -8,5 +8,6 @@ public enum ViewState
     LandingPage,
     WaitingRoomPage,
     InMeeting,
-    TechnicianPage
+    TechnicianPage,
+    Selection
 }

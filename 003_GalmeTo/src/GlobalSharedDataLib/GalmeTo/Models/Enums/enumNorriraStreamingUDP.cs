@@ -14,5 +14,8 @@ public enum enumNorriraStreamingUDP
 	/// </summary>
 	AudioRawOpusMono44800,
 	VideoRawH264LQ = 10,
-	VideoRawH264SPSLQ
+	VideoRawH264SPSLQ,
+	Keepalive,
+	VideoScreenshareChannel,
+	VideoScreenshareChannelLQ
 }
