@@ -2097,7 +2097,7 @@ namespace EasyConfConnectLibV2.Net
                     ushort TimeStampOfPAcket = BitConverter.ToUInt16(receivedData, 5);
                     byte ID = receivedData[0];
 
-                    if (type == enumNorriraStreamingUDP.AudioRawOpusMono44800 || type == enumNorriraStreamingUDP.VideoRawH264 || type == enumNorriraStreamingUDP.Keepalive)
+                    if (type == enumNorriraStreamingUDP.AudioRawOpusMono44800 || type == enumNorriraStreamingUDP.VideoRawH264 || type == enumNorriraStreamingUDP.VideoRawH264LQ || type == enumNorriraStreamingUDP.Keepalive)
                     {
                         byte[] receivedDataBuffer2 = new byte[receivedData.Length - 8];
                         Array.Copy(receivedData, 8, receivedDataBuffer2, 0, receivedData.Length - 8);
@@ -2128,7 +2128,7 @@ namespace EasyConfConnectLibV2.Net
                                 }
                             }
                         }
-                        else if (type == enumNorriraStreamingUDP.VideoRawH264)
+                        else if (type == enumNorriraStreamingUDP.VideoRawH264 || type == enumNorriraStreamingUDP.VideoRawH264LQ)
                         {
                             if (ControlSupportsVideo || IsVideo)
                             {
