@@ -20,6 +20,7 @@ namespace ConnectServer
         public byte[] VideoChannels = new byte[6];
         public VideoQuality Quality;
         public bool SharingAudio;
+        public int AudioPackets;
         public string Statistics;
         public ConnectClientDeviceStatus DeviceStatus;
         public OneToOneCallClass Call;

@@ -571,7 +571,8 @@ namespace ConnectServer
         }
 
         /// <summary>
-        /// Audio from the control link goes to the clients that listen to the floor; video from
+        /// Audio of the speakers goes to the clients that listen to the floor (other audio, such as
+        /// a one-to-one call's, is only counted); video from
         /// the video link is confirmed, then goes to the clients that asked for the sender's
         /// stream, in the quality each asked for.
         /// </summary>
@@ -583,6 +584,9 @@ namespace ConnectServer
             var type = (enumNorriraStreamingUDP)packet[1];
             if (type == enumNorriraStreamingUDP.Keepalive && !link.IsVideo)
             {
+                a.AudioPackets++;
+                if (!speakers.Contains(a))
+                    return;
                 foreach (Attendee other in Online().Where(o => o != a && o.AudioChannel == 0))
                     other.Control.Send(enumNorriraStreamingTCP.RawAVdata, packet);
             }
@@ -617,7 +621,7 @@ namespace ConnectServer
                 switch (words[0])
                 {
                     case "list":
-                        return string.Join(Environment.NewLine, Attendees.Select(a => $"{a.Name}: {(a.Control == null ? "offline" : a.Joined ? "in meeting" : "connected")}{(a.Data.InWaitingQueue ? ", waiting" : "")}{(speakers.Contains(a) ? ", speaking" : requests.Contains(a) ? ", requested" : "")}{(raisedHands.Contains(a) ? ", hand raised" : "")}{(sharer == a ? ", sharing" : "")}{(a.SharingAudio ? ", presentation audio" : "")}, channel {a.AudioChannel}"));
+                        return string.Join(Environment.NewLine, Attendees.Select(a => $"{a.Name}: {(a.Control == null ? "offline" : a.Joined ? "in meeting" : "connected")}{(a.Data.InWaitingQueue ? ", waiting" : "")}{(speakers.Contains(a) ? ", speaking" : requests.Contains(a) ? ", requested" : "")}{(raisedHands.Contains(a) ? ", hand raised" : "")}{(sharer == a ? ", sharing" : "")}{(a.SharingAudio ? ", presentation audio" : "")}{(a.Call != null ? ", in call" : "")}, channel {a.AudioChannel}"));
                     case "agenda":
                         agenda = new SessionActivity { Type = rest == "close" ? EnumActivityType.SessionStopped : EnumActivityType.SessionStarted };
                         if (rest != "close")
