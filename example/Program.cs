@@ -1,5 +1,5 @@
 // Example client: connects with an invitation hash, prints the library's events and turns typed
-// commands into library calls. Usage: Example HASH [display]
+// commands into library calls. Usage: Example HASH [display] [proxy=HOST:PORT[:USER:PASSWORD]]
 using System;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
@@ -10,6 +10,9 @@ using GlobalSharedDataLib.GalmeTo.Models.Enums;
 
 var settings = new TopSettings();
 GlobalObjects.topSettings = settings;
+string[] proxy = args.FirstOrDefault(a => a.StartsWith("proxy="))?[6..].Split(':');
+if (proxy != null)
+    settings.ProxySettings = new ProxySettings { UsePreferedProxyAddress = true, ProxyAddress = proxy[0], ProxyPort = int.Parse(proxy[1]), Username = proxy.ElementAtOrDefault(2) ?? "", Password = proxy.ElementAtOrDefault(3) ?? "" };
 var lib = new EasyConfConnectLib(args.Contains("display") ? ClientDeviceApp.DisplayClient : ClientDeviceApp.Windows_X64, settings);
 
 lib.OnApproved += () => Console.WriteLine($"approved: {lib.MeetingInfo.MeetingSubject}, host {lib.MeetingInfo.HostName}");
@@ -40,7 +43,7 @@ lib.CertificateError += c =>
     Console.WriteLine($"Untrusted server certificate {untrusted}. Trust it? (yes/no)");
 };
 
-lib.Connect(args.FirstOrDefault(a => a != "display"));
+lib.Connect(args.FirstOrDefault(a => a != "display" && !a.StartsWith("proxy=")));
 Console.WriteLine($"reason: {lib.RejectedReason}");
 
 string line;

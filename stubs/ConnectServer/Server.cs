@@ -141,7 +141,13 @@ namespace ConnectServer
                 }
                 link.Send(enumNorriraStreamingTCP.HomeClientConnectionResponse, Serialization.SerializeObject<IdentifyClass>(answer));
                 if (answer.reason != RejectedReason.Continue)
+                {
+                    // The client closes the link itself before it reconnects.
+                    while (link.Read() != null)
+                    {
+                    }
                     return;
+                }
                 if (!display)
                 {
                     var tls = new SslStream(link.Stream, false);
@@ -293,7 +299,10 @@ namespace ConnectServer
             }
             if (HandOver != null)
             {
-                link.Send(enumNorriraStreamingTCP.HomeClientConnectionResponse, Serialization.SerializeObject<IdentifyClass>(new IdentifyClass { RedistServerDetails = new List<RedistDetailClass> { HandOver } }));
+                // The client sends this identity again to the server it is handed over to.
+                identity.RedistServerDetails = new List<RedistDetailClass> { HandOver };
+                link.Send(enumNorriraStreamingTCP.HomeClientConnectionResponse, Serialization.SerializeObject<IdentifyClass>(identity));
+                Log($"handed over: {a.Name}");
                 return;
             }
             if (a.Control != null && a.Control != link)
