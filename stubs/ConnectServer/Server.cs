@@ -393,7 +393,6 @@ namespace ConnectServer
             bool wasPresent = a.Data.Present;
             a.Joined = false;
             a.Data.Present = false;
-            a.SessionID = Guid.Empty;
             if (speakers.Contains(a))
                 Microphone(a);
             if (requests.Remove(a))
