@@ -30,7 +30,7 @@ namespace ConnectServer
         public void Send(enumNorriraStreamingTCP topic, byte[] payload = null)
         {
             payload ??= new byte[0];
-            if (payload.Length > 0 && topic != enumNorriraStreamingTCP.RawAVdata && topic != enumNorriraStreamingTCP.AVsyncMessage && topic != enumNorriraStreamingTCP.KeepAlive)
+            if (Encrypted(topic, payload))
             {
                 payload = Chart.Instance.EncryptCompress(payload, topic == enumNorriraStreamingTCP.Upgrade ? 3 : 1);
             }
@@ -63,7 +63,7 @@ namespace ConnectServer
                 var topic = (enumNorriraStreamingTCP)header[3];
                 byte[] payload = new byte[BitConverter.ToInt32(header, 4)];
                 Stream.ReadExactly(payload);
-                if (payload.Length > 0 && topic != enumNorriraStreamingTCP.RawAVdata && topic != enumNorriraStreamingTCP.AVsyncMessage && topic != enumNorriraStreamingTCP.KeepAlive)
+                if (Encrypted(topic, payload))
                 {
                     payload = Chart.Instance.DeCryptDecrompress(payload, 1);
                 }
@@ -73,6 +73,14 @@ namespace ConnectServer
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Every non-empty payload is encrypted, except keep-alives and AV data and confirmations.
+        /// </summary>
+        private static bool Encrypted(enumNorriraStreamingTCP topic, byte[] payload)
+        {
+            return payload.Length > 0 && topic != enumNorriraStreamingTCP.RawAVdata && topic != enumNorriraStreamingTCP.AVsyncMessage && topic != enumNorriraStreamingTCP.KeepAlive;
         }
 
         public void Close()
