@@ -53,6 +53,21 @@ public class MediaTests
     }
 
     [Fact]
+    public void TheSharersPresentationAudioReachesTheOthers()
+    {
+        using var stand = new Stand();
+        EasyConfConnectLib anna = stand.Joined("Anna");
+        var heard = new ConcurrentQueue<PacketAndStamp>();
+        stand.Joined("Bram", lib => lib.OnAudioSample += heard.Enqueue);
+        anna.RequestScreenShare();
+        Stand.Until(() => anna.CurrentParticipant.ScreenShareStatus == RequestStatus.Active);
+        anna.SetScreenShareState(true);
+        Stand.Until(() => stand.List.Contains("sharing, presentation audio"));
+        Stand.Until(() => { anna.SendAudioPacket(PacketAndStamp.CreateTimeStamp(), Sample, screenshare: true); Thread.Sleep(20); return !heard.IsEmpty; });
+        Assert.Equal(Sample, heard.First().packet);
+    }
+
+    [Fact]
     public void ASpeakerListensToTheFloorWhileTheMicrophoneIsOpen()
     {
         using var stand = new Stand();
@@ -206,7 +221,7 @@ public class MediaTests
         Stand.Until(() => calls.Count == 2);
         Assert.Equal(ConnectionState.Active, anna.oneToOneCall.state);
         anna.SendAudioPacket(PacketAndStamp.CreateTimeStamp(), Sample);
-        Stand.Until(() => stand.Server.Attendees[0].AudioPackets == 1);
+        Stand.Until(() => stand.List.Contains("Anna Berg: connected, in call, 1 audio packets"));
 
         stand.Server.Command("endcall Anna");
         Stand.Until(() => calls.Count == 3);

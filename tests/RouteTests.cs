@@ -93,16 +93,25 @@ public class RouteTests
     }
 
     [Fact]
-    public void AClientIsHandedOverToALocalServerAndTrustsItByThumbprint()
+    public void ClientsAreHandedOverToALocalServerWithTheirVideoLinks()
     {
         using var stand = new Stand();
         using var local = new Server(stand.Server.Meeting, 0);
         stand.Server.HandOver = new RedistDetailClass { LocalIPaddress = "127.0.0.1", localPort = local.Port, LocalServerTrustedThumb = local.Certificate.Thumbprint };
         EasyConfConnectLib anna = stand.Client("Anna");
-        Stand.Until(() => anna.MeetingInfo.Approved);
+        var frames = new System.Collections.Concurrent.ConcurrentQueue<PacketAndStamp>();
+        EasyConfConnectLib bram = stand.Client("Bram", lib => lib.OnVideoFrame += frames.Enqueue);
+        Stand.Until(() => local.Command("list").Contains("Anna Berg: connected") && local.Command("list").Contains("Bram Vos: connected"));
         Assert.DoesNotContain(local.Certificate.Thumbprint, GlobalObjects.topSettings.applicationSettings.AudioSettings);
-        Assert.Contains("Anna Berg: connected", local.Command("list"));
         Assert.Contains("Anna Berg: offline", stand.List);
+
+        // The video link's certificate check does not take the hand-over's thumbprint.
+        GlobalObjects.topSettings.applicationSettings.AudioSettings.Add(local.Certificate.Thumbprint);
+        anna.JoinMeeting();
+        bram.JoinMeeting();
+        Stand.Until(() => local.Attendees[0].Video != null && local.Attendees[1].Video != null);
+        Stand.Until(() => { anna.SendVideoPacket(PacketAndStamp.CreateTimeStamp(), new byte[] { 7 }); Thread.Sleep(20); return !frames.IsEmpty; });
+        Assert.Equal(new byte[] { 7 }, frames.First().packet);
     }
 
     [Fact]

@@ -275,7 +275,8 @@ namespace ConnectServer
 
         private void Identified(Link link, IdentifyClass identity)
         {
-            if (identity.identityType == IdentityType.VideoOnly)
+            // With a hand-over set, the video link's identity gets the same answer as the control link's.
+            if (identity.identityType == IdentityType.VideoOnly && HandOver == null)
             {
                 Attendee owner = Attendees.FirstOrDefault(a => a.Control != null && a.SessionID == identity.SessionID);
                 if (owner == null)
@@ -579,8 +580,9 @@ namespace ConnectServer
         }
 
         /// <summary>
-        /// Audio of the speakers goes to the clients that listen to the floor (other audio, such as
-        /// a one-to-one call's, is only counted); video from
+        /// Audio of the speakers, and of the sharer while its presentation audio is on, goes to the
+        /// clients that listen to the floor (other audio, such as a one-to-one call's, is only
+        /// counted); video from
         /// the video link is confirmed, then goes to the clients that asked for the sender's
         /// stream, in the quality each asked for.
         /// </summary>
@@ -593,7 +595,7 @@ namespace ConnectServer
             if (type == enumNorriraStreamingUDP.Keepalive && !link.IsVideo)
             {
                 a.AudioPackets++;
-                if (!speakers.Contains(a))
+                if (!speakers.Contains(a) && !(sharer == a && a.SharingAudio))
                     return;
                 foreach (Attendee other in Online().Where(o => o != a && o.AudioChannel == 0))
                     other.Control.Send(enumNorriraStreamingTCP.RawAVdata, packet);
@@ -629,7 +631,7 @@ namespace ConnectServer
                 switch (words[0])
                 {
                     case "list":
-                        return string.Join(Environment.NewLine, Attendees.Select(a => $"{a.Name}: {(a.Control == null ? "offline" : a.Joined ? "in meeting" : "connected")}{(a.Data.InWaitingQueue ? ", waiting" : "")}{(speakers.Contains(a) ? ", speaking" : requests.Contains(a) ? ", requested" : "")}{(raisedHands.Contains(a) ? ", hand raised" : "")}{(sharer == a ? ", sharing" : "")}{(a.SharingAudio ? ", presentation audio" : "")}{(a.Call != null ? ", in call" : "")}, channel {a.AudioChannel}"));
+                        return string.Join(Environment.NewLine, Attendees.Select(a => $"{a.Name}: {(a.Control == null ? "offline" : a.Joined ? "in meeting" : "connected")}{(a.Data.InWaitingQueue ? ", waiting" : "")}{(speakers.Contains(a) ? ", speaking" : requests.Contains(a) ? ", requested" : "")}{(raisedHands.Contains(a) ? ", hand raised" : "")}{(sharer == a ? ", sharing" : "")}{(a.SharingAudio ? ", presentation audio" : "")}{(a.Call != null ? $", in call, {a.AudioPackets} audio packets" : "")}, channel {a.AudioChannel}"));
                     case "agenda":
                         agenda = new SessionActivity { Type = rest == "close" ? EnumActivityType.SessionStopped : EnumActivityType.SessionStarted };
                         if (rest != "close")
