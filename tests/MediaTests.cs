@@ -227,6 +227,10 @@ public class MediaTests
         Stand.Until(() => calls.Count == 3);
         Assert.Equal(ConnectionState.Closing, anna.oneToOneCall.state);
         Assert.True(anna.oneToOneCall.SourceMicActive);
+
+        // A new call counts its own audio only.
+        stand.Server.Command("call Anna");
+        Assert.Contains("Anna Berg: connected, in call, 0 audio packets", stand.List);
     }
 
     [Fact]

@@ -665,6 +665,7 @@ namespace ConnectServer
                         if (words[0] == "call")
                         {
                             callee.Call = new OneToOneCallClass { state = ConnectionState.Establish, DestinationChannelID = callee.Channel };
+                            callee.AudioPackets = 0;
                             callee.Control.Send(enumNorriraStreamingTCP.NorriraStreaming_OneToOne_Request);
                             return "calling " + callee.Name;
                         }
