@@ -20,9 +20,9 @@ public class MeetingActionTests
         Assert.Equal(RequestStatus.Active, anna.CurrentParticipant.MicrophoneStatus);
 
         bram.RequestMicrophone();
-        Stand.Until(() => Stand.Person(anna, "Bram").MicrophoneStatus == RequestStatus.Requested);
+        Stand.Until(() => Stand.Person(anna, "Bram").MicrophoneStatus == RequestStatus.Requested && bram.CurrentParticipant.MicrophoneStatus == RequestStatus.Requested);
         bram.UnrequestMicrophone();
-        Stand.Until(() => Stand.Person(anna, "Bram").MicrophoneStatus == RequestStatus.None);
+        Stand.Until(() => Stand.Person(anna, "Bram").MicrophoneStatus == RequestStatus.None && bram.CurrentParticipant.MicrophoneStatus == RequestStatus.None);
         Assert.Equal(RequestStatus.Active, anna.CurrentParticipant.MicrophoneStatus);
 
         bram.RequestMicrophone();
