@@ -22,6 +22,10 @@ public class ConnectionTests
         Assert.Equal(3, anna.Participants.Count);
         Assert.Equal("Anna Berg", anna.CurrentParticipant.Name);
         Assert.Contains("Anna Berg: connected", stand.List);
+
+        // Connecting again with another invitation closes the first connection.
+        anna.Connect(stand.Server.Invitation(stand.Server.Attendees[1]));
+        Stand.Until(() => anna.CurrentParticipant?.Name == "Bram Vos" && stand.List.Contains("Anna Berg: offline"));
     }
 
     [Fact]

@@ -1,8 +1,12 @@
 using System;
 using System.Linq;
+using System.Text;
 using System.Threading;
+using ConnectServer;
 using EasyConfConnectLibV2;
+using GalmeTo;
 using GlobalSharedDataLib.GalmeTo.Models.Enums;
+using GlobalSharedDataLib.Net.Utilities;
 using Xunit;
 
 public class MeetingActionTests
@@ -19,8 +23,19 @@ public class MeetingActionTests
         Stand.Until(() => annaMicOpen && Stand.Person(bram, "Anna").MicrophoneStatus == RequestStatus.Active);
         Assert.Equal(RequestStatus.Active, anna.CurrentParticipant.MicrophoneStatus);
 
+        // A seat update sent again for the speaker, her microphone still on, keeps her speaking.
+        Attendee speaker = stand.Server.Attendees[0];
+        var seat = new SeatActivity { Type = EnumActivityType.SeatUpdated };
+        seat.Seat.SeatData = speaker.Participant.Seat.SeatData;
+        seat.Seat.Participant = new ParticipantContainerSimple { guid = speaker.Participant.guid, ParticipantData = speaker.Data };
+        byte[] body = Encoding.Unicode.GetBytes(Encoding.UTF8.GetString(Serialization.SerializeObject<SeatActivity>(seat, true)));
+        byte[] payload = BitConverter.GetBytes((int)EnumTopic.Seat).Concat(BitConverter.GetBytes(body.Length)).Concat(body).ToArray();
+        speaker.Control.Send(enumNorriraStreamingTCP.BoschSWSMD, payload);
+        stand.Server.Attendees[1].Control.Send(enumNorriraStreamingTCP.BoschSWSMD, payload);
+
         bram.RequestMicrophone();
         Stand.Until(() => Stand.Person(anna, "Bram").MicrophoneStatus == RequestStatus.Requested && bram.CurrentParticipant.MicrophoneStatus == RequestStatus.Requested);
+        Assert.Equal(RequestStatus.Active, Stand.Person(bram, "Anna").MicrophoneStatus);
         bram.UnrequestMicrophone();
         Stand.Until(() => Stand.Person(anna, "Bram").MicrophoneStatus == RequestStatus.None && bram.CurrentParticipant.MicrophoneStatus == RequestStatus.None);
         Assert.Equal(RequestStatus.Active, anna.CurrentParticipant.MicrophoneStatus);

@@ -10,6 +10,7 @@ using ConnectServer;
 using EasyConfConnectLibV2;
 using GlobalSharedDataLib.GalmeTo.Models;
 using GlobalSharedDataLib.GalmeTo.Models.Enums;
+using GlobalSharedDataLib.Net.Utilities;
 using Xunit;
 
 public class RouteTests
@@ -138,6 +139,25 @@ public class RouteTests
         EasyConfConnectLib display = stand.Client("Bram", app: ClientDeviceApp.DisplayClient);
         Stand.Until(() => display.MeetingInfo.Approved);
         Assert.Contains("Bram Vos: connected", other.Command("list"));
+    }
+
+    [Fact]
+    public void AServerThatClosesPartwayThroughAHandshakeMessageIsConnectedToAgain()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var lib = new EasyConfConnectLib(ClientDeviceApp.Windows_X64, new TopSettings());
+        lib.Connect(new HomeUserAccountData { ServerAddress = "127.0.0.1", ServerPort = ((IPEndPoint)listener.LocalEndpoint).Port, HostRoomGuid = Guid.NewGuid(), RemoteAuthenticationID = Guid.NewGuid() });
+        using (Socket first = listener.AcceptSocket())
+        {
+            first.Receive(new byte[Packetization.HeaderLengthTCP]);
+            first.Send(Packetization.GenerateHeaderTCP(100, enumNorriraStreamingTCP.HomeClientConnectionResponse));
+            first.Send(new byte[10]);
+            first.Shutdown(SocketShutdown.Both);
+        }
+        Assert.True(listener.AcceptSocketAsync().Wait(10000));
+        lib.Dispose();
+        listener.Stop();
     }
 
     [Fact]

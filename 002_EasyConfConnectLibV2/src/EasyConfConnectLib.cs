@@ -233,7 +233,7 @@ namespace EasyConfConnectLibV2
                     }
                 }
                 // This dereferences streamChannel. Any view state change must therefore happen
-                // while a channel exists, and that includes the Reset call that runs from Connect.
+                // while a channel exists. Connect leaves the meeting before it drops the old channel.
                 streamChannel.RequestVideoChannels(videoChannels);
                 log.Info($"View state changed to {state}");
             };
@@ -288,10 +288,11 @@ namespace EasyConfConnectLibV2
         /// </summary>
         public void Connect(HomeUserAccountData accountData)
         {
-            // Reconnecting clears all state from the earlier connection before the new channel is
-            // created. The old channel's handlers are not removed here.
+            // Reconnecting stops the earlier channel, removes its handlers and clears all state from
+            // its connection before the new channel is created.
             if (streamChannel != null)
             {
+                this.Disconnect();
                 this.Reset();
             }
             if (accountData != null)
@@ -373,12 +374,14 @@ namespace EasyConfConnectLibV2
                 {
                     log.Debug($"Message received: {type}, data size: {data.Length}");
                 };
+                streamChannel.OnRejectedReasonChange -= StreamChannel_OnRejectedReasonChange;
                 streamChannel.OnDisconnected -= this.StreamChannel_OnDisconnected;
                 streamChannel.OnStreamMessageReceived -= this.StreamChannel_OnStreamMessageReceived;
                 streamChannel.OnMessageReceived -= this.StreamChannel_OnMessageReceived;
                 streamChannel.OnAudioPacketReceived -= this.StreamChannel_OnAudioPacketReceived;
                 streamChannel.OnVideoPacketReceived -= this.StreamChannel_OnVideoPacketReceived;
                 streamChannel.CertificateError -= StreamChannel_CertificateError;
+                streamChannel.ActiveStatusUpdated -= StreamChannel_ActiveStatusUpdated;
                 streamChannel.OnDedicatedVideoConnected -= StreamChannel_OnDedicatedVideoConnected;
             }
             streamChannel = null;
@@ -1016,7 +1019,7 @@ namespace EasyConfConnectLibV2
                 participant.MicrophoneStatus = RequestStatus.Active;
                 participant.MicrophoneStatusListOrder = ++this.microphoneStatusListOrder;
             }
-            else if (participant.MicrophoneStatus != RequestStatus.Requested) // microphone seat activity feels a bit bork.
+            else if (!seatActivity.Seat.SeatData.MicrophoneActive && participant.MicrophoneStatus != RequestStatus.Requested)
             {
                 participant.MicrophoneStatus = RequestStatus.None;
             }

@@ -198,7 +198,7 @@ namespace EasyConfConnectLibV2.Net
                         TCPcontrolThread.Abort();
                         TCPcontrolThread.Join();
                     }
-                    if (TCPVideoThread != null && !TCPVideoThread.Join(1))
+                    if (TCPVideoThread != null && !TCPVideoThread.Join(1000))
                     {
                         TCPVideoThread.Abort();
                         TCPVideoThread.Join();
@@ -1025,7 +1025,8 @@ namespace EasyConfConnectLibV2.Net
                                             byte[] tmpdata = new byte[state.messageLength];
                                             int TotalReceived = 0;
                                             // Keeps reading until the declared length has arrived.
-                                            // A read that returns 0 does not end this loop.
+                                            // A read that returns 0 means the server closed the
+                                            // link, and the connection ends.
                                             while (TotalReceived < state.messageLength)
                                             {
                                                 int Received = networkStream.Read(tmpdata, 0, state.messageLength - TotalReceived);
@@ -1034,6 +1035,14 @@ namespace EasyConfConnectLibV2.Net
                                                     Array.Copy(tmpdata, 0, receivedData, TotalReceived, Received);
                                                     TotalReceived += Received;
                                                 }
+                                                else
+                                                {
+                                                    break;
+                                                }
+                                            }
+                                            if (TotalReceived < state.messageLength)
+                                            {
+                                                break;
                                             }
                                         }
 
@@ -1397,7 +1406,7 @@ namespace EasyConfConnectLibV2.Net
                                             ConnectionStatusChanged?.Invoke();
 
 
-                                            OnDisconnected();
+                                            OnDisconnected?.Invoke();
                                             ResetLocalStatus();
                                         }
                                     }
