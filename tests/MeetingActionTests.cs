@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
-using System.Text;
 using System.Threading;
-using ConnectServer;
 using EasyConfConnectLibV2;
 using GalmeTo;
 using GlobalSharedDataLib.GalmeTo.Models.Enums;
-using GlobalSharedDataLib.Net.Utilities;
 using Xunit;
 
 public class MeetingActionTests
@@ -24,14 +21,7 @@ public class MeetingActionTests
         Assert.Equal(RequestStatus.Active, anna.CurrentParticipant.MicrophoneStatus);
 
         // A seat update sent again for the speaker, her microphone still on, keeps her speaking.
-        Attendee speaker = stand.Server.Attendees[0];
-        var seat = new SeatActivity { Type = EnumActivityType.SeatUpdated };
-        seat.Seat.SeatData = speaker.Participant.Seat.SeatData;
-        seat.Seat.Participant = new ParticipantContainerSimple { guid = speaker.Participant.guid, ParticipantData = speaker.Data };
-        byte[] body = Encoding.Unicode.GetBytes(Encoding.UTF8.GetString(Serialization.SerializeObject<SeatActivity>(seat, true)));
-        byte[] payload = BitConverter.GetBytes((int)EnumTopic.Seat).Concat(BitConverter.GetBytes(body.Length)).Concat(body).ToArray();
-        speaker.Control.Send(enumNorriraStreamingTCP.BoschSWSMD, payload);
-        stand.Server.Attendees[1].Control.Send(enumNorriraStreamingTCP.BoschSWSMD, payload);
+        stand.Server.Broadcast(EnumTopic.Seat, stand.Server.Seat(stand.Server.Attendees[0]));
 
         bram.RequestMicrophone();
         Stand.Until(() => Stand.Person(anna, "Bram").MicrophoneStatus == RequestStatus.Requested && bram.CurrentParticipant.MicrophoneStatus == RequestStatus.Requested);

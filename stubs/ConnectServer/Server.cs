@@ -356,7 +356,7 @@ namespace ConnectServer
         /// <summary>
         /// Sends an activity to every connected client: EnumTopic, body length, UTF-16 XML body.
         /// </summary>
-        private void Broadcast<T>(EnumTopic topic, T activity, Attendee except = null)
+        public void Broadcast<T>(EnumTopic topic, T activity, Attendee except = null)
         {
             byte[] body = Encoding.Unicode.GetBytes(Encoding.UTF8.GetString(Serialization.SerializeObject<T>(activity, true)));
             byte[] payload = new byte[8 + body.Length];
@@ -424,7 +424,7 @@ namespace ConnectServer
             }
         }
 
-        private SeatActivity Seat(Attendee a)
+        public SeatActivity Seat(Attendee a)
         {
             var seat = new SeatActivity { Type = EnumActivityType.SeatUpdated };
             seat.Seat.guid = seat.Seat.SystemGuid = a.SystemGuid;
