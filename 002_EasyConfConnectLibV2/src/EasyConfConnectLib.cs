@@ -896,8 +896,7 @@ namespace EasyConfConnectLibV2
                     }
                 }
             }
-            // Raise-hand list updates are matched by the number 1001 rather than an enum member.
-            if ((int)discussionActivity.Type == 1001) // enumActivityType.RaiseHandsListUpdated
+            if (discussionActivity.Type == GalmeTo.EnumActivityType.RaiseHandsListUpdated)
             {
                 var requestList = discussionActivity.Discussion.RaiseHandsList.Participants.ParticipantContainer.Select(p => p.guid).ToList();
                 foreach (Participant participant in this.Participants)
