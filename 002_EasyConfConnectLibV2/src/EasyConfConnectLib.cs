@@ -247,7 +247,7 @@ namespace EasyConfConnectLibV2
             {
                 this.OnStreamQualityScreenShareChange?.Invoke(quality);
             };
-            // This handler is registered after the one at 176, so MeetingInfo is already updated
+            // Registered after the MeetingInfo handler above, so MeetingInfo is already updated
             // when the approval edge is checked. Only a false-to-true change raises OnApproved.
             this.OnMeetingInfoChange += (info) =>
             {
@@ -1619,7 +1619,7 @@ namespace EasyConfConnectLibV2
                     {
                         // The post-increment compares the old value, so it takes 21 windows in a
                         // row in HighAndLow before high quality is chosen. The OK count is cleared
-                        // on entry, but line 1456 can halve it along the way.
+                        // on entry, but repeated alarms halve it along the way.
                         if (ReceivedStreamOKCount++ > 19)
                         {
                             log.Debug("Requesting high quality...");
