@@ -37,8 +37,8 @@ namespace EasyConfConnectLibV2
         /// </summary>
         public RejectedReason RejectedReason
         {
-            // Before any reason has been set, Invalidhash is reported. Reset sets the reason to
-            // Undefined explicitly.
+            // Before any reason has been set, MissingInvitationFile is reported. Reset sets the reason
+            // to none explicitly.
             get => rejectedReason ?? RejectedReason.MissingInvitationFile;
             private set
             {
@@ -208,7 +208,7 @@ namespace EasyConfConnectLibV2
                 {
                     videoChannels[i] = 0;
                 }
-                // Other states, including Disconnected and Lobby, send all-zero slots.
+                // Other states, including LandingPage and WaitingRoomPage, send all-zero slots.
                 if (state == ViewState.Selection)
                 {
                     videoChannels[0] = 1;
@@ -337,7 +337,7 @@ namespace EasyConfConnectLibV2
 
         /// <summary>
         /// These two rejections send the view back instead of leaving the client rejected: no
-        /// screen-share slot returns to Lobby, and no video slot returns to Selection.
+        /// screen-share slot returns to WaitingRoomPage, and no video slot returns to Selection.
         /// </summary>
         private void StreamChannel_OnRejectedReasonChange(RejectedReason obj)
         {
@@ -702,7 +702,7 @@ namespace EasyConfConnectLibV2
                 else if (type == enumNorriraStreamingTCP.StopScreenSharing)
                 {
                     // A rejection while the seat is still sharing drops the participant back to
-                    // Pending rather than None.
+                    // Requested rather than None.
                     if (participantData.Seat.SeatData.IsSharingScreen)
                     {
                         participant.ScreenShareStatus = RequestStatus.Requested;
@@ -782,7 +782,7 @@ namespace EasyConfConnectLibV2
         /// </summary>
         private void StreamChannel_OnVideoPacketReceived(PacketAndStamp packet)
         {
-            // Browser clients and servers older than C_VersionSupportHQandLQvideo receive every
+            // WebRTC clients and servers older than C_VersionSupportHQandLQvideo receive every
             // frame unfiltered, and for them quality is never adapted.
             if (streamChannel.controlState.myIdentity.DeviceApp != ClientDeviceApp.WebRTC && streamChannel.controlState.myIdentity.VersionEasyConfConnect >= GlobalData.C_VersionSupportHQandLQvideo)
             {
@@ -853,8 +853,8 @@ namespace EasyConfConnectLibV2
                 var requestList = discussionActivity.Discussion.RequestList.Participants.ParticipantContainer.Select(p => p.guid).ToList();
                 foreach (Participant participant in this.Participants)
                 {
-                    // Participants who are already Pending only have their order updated, or are
-                    // cleared when they leave the list. Confirmed participants who are not in the
+                    // Participants who are already Requested only have their order updated, or are
+                    // cleared when they leave the list. Active participants who are not in the
                     // list are left unchanged.
                     if (participant.MicrophoneStatus != RequestStatus.Requested)
                     {
@@ -977,7 +977,7 @@ namespace EasyConfConnectLibV2
                 this.lastParticipantActivity = participantActivity;
 
                 // The meeting counts as joined only when the own participant is present and seated
-                // on this device's SystemID. Otherwise the view becomes Disconnected.
+                // on this device's SystemID. Otherwise the view becomes LandingPage.
                 bool deviceInSystem = participantActivity.Participant.Seat.SystemGuid == SystemID;
                 if (participant.IsOnline && deviceInSystem)
                 {
@@ -1184,7 +1184,7 @@ namespace EasyConfConnectLibV2
                 case ViewState.WaitingRoomPage:
                     // Hard-coded for one-to-one calls, this is NOT supported, and with the new client is there no UI to change this.
                     oneToOneCall.SourceMicActive = true;
-                    // In Lobby the microphone is confirmed locally without asking the server. Only
+                    // In WaitingRoomPage the microphone is confirmed locally without asking the server. Only
                     // the one-to-one call state is sent.
                     CurrentParticipant.MicrophoneStatus = RequestStatus.Active;
                     this.OnParticipantChange?.Invoke(CurrentParticipant);
@@ -1193,7 +1193,7 @@ namespace EasyConfConnectLibV2
 
                 case ViewState.InMeeting:
                     // A request is sent only from None. Because ToggleMic flips the state, calling
-                    // it again while Pending would cancel the request.
+                    // it again while Requested would cancel the request.
                     if (CurrentParticipant?.MicrophoneStatus == RequestStatus.None)
                     {
                         log.Info("Requesting microphone...");
@@ -1226,8 +1226,8 @@ namespace EasyConfConnectLibV2
                     break;
                 case ViewState.InMeeting:
                 case ViewState.Selection:
-                    // Any state other than None is toggled back, whether it is Pending or
-                    // Confirmed.
+                    // Any state other than None is toggled back, whether it is Requested or
+                    // Active.
                     if (CurrentParticipant?.MicrophoneStatus != RequestStatus.None)
                     {
                         log.Info("Unrequesting microphone...");
@@ -1452,7 +1452,7 @@ namespace EasyConfConnectLibV2
         public void RequestKeyFrame(int streamChannelNumber)
         {
             RequestKeyframeClass req = new RequestKeyframeClass();
-            // HighAndLow asks for a keyframe on both the normal and the LQ stream.
+            // LowAndHigh asks for a keyframe on both the normal and the LQ stream.
             if (videoQuality == VideoQuality.High || videoQuality == VideoQuality.LowAndHigh)
             {
                 req.streamnumbers = new List<byte> { (byte)streamChannelNumber };
@@ -1618,7 +1618,7 @@ namespace EasyConfConnectLibV2
                     else if (videoQuality == VideoQuality.LowAndHigh) // the true challenger
                     {
                         // The post-increment compares the old value, so it takes 21 windows in a
-                        // row in HighAndLow before high quality is chosen. The OK count is cleared
+                        // row in LowAndHigh before high quality is chosen. The OK count is cleared
                         // on entry, but repeated alarms halve it along the way.
                         if (ReceivedStreamOKCount++ > 19)
                         {

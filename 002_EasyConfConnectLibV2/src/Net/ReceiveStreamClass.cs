@@ -362,7 +362,7 @@ namespace EasyConfConnectLibV2.Net
                                 GalmeTo.DiscussionActivity discussionActivity = Serialization.DeserializeObject<GalmeTo.DiscussionActivity>(utf8string);
                                 if (discussionActivity.Type == GalmeTo.EnumActivityType.RequestListUpdated)
                                 {
-                                    // A RequestAnswer replaces the whole request list with the
+                                    // A RequestListUpdated replaces the whole request list with the
                                     // current participant guids; it is not merged.
                                     state.myIdentity.initialMeetingConditions.requestList = discussionActivity.Discussion.RequestList.Participants.ParticipantContainer.Select(s => s.guid).ToList();
                                 }
@@ -471,7 +471,7 @@ namespace EasyConfConnectLibV2.Net
         }
 
         /// <summary>
-        /// Counts participants connected as RemoteIP that have a channel above 0. With no meeting
+        /// Counts participants connected as RemoteSeat that have a channel above 0. With no meeting
         /// or participants loaded, the count becomes 0.
         /// </summary>
         private void CalculateAmountOfRemoteParticipants(TCPconnecttionStateClass state)
@@ -629,7 +629,7 @@ namespace EasyConfConnectLibV2.Net
         /// <summary>
         /// Accepts the certificate when there are no policy errors, when its thumbprint matches the
         /// first redist entry's trusted thumb, or when the thumbprint is in the stored list. A
-        /// refusal records UntrustedCertificate and raises both events before returning false.
+        /// refusal records RemoteServerNotTrustedCertificate and raises both events before returning false.
         /// </summary>
         public bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
@@ -669,7 +669,7 @@ namespace EasyConfConnectLibV2.Net
         {
             TCPconnecttionStateClass state = (TCPconnecttionStateClass)connectionstate;
 
-            // Zero-length Ident header. It serves as the first hello in plain mode and afterwards
+            // Zero-length KeepAlive header. It serves as the first hello in plain mode and afterwards
             // as the keep-alive that is sent about once per second.
             byte[] checkConnectionAlive = Packetization.GenerateHeaderTCP(0, enumNorriraStreamingTCP.KeepAlive);
 
@@ -706,8 +706,8 @@ namespace EasyConfConnectLibV2.Net
                         // Parks the thread while a soft disconnect is requested. The video
                         // connection also stays parked until a session id exists and
                         // ProcessIdentify has enabled the separate video thread. Redist details
-                        // are cleared here, so a later RedistAddress reconnect cannot reuse stale
-                        // ones.
+                        // are cleared here, so a later DisconnectAndReconnectToLocalServer
+                        // reconnect cannot reuse stale ones.
                         while (state.DisconnectThisConnection || ((state.IsVideo) && (SessionId == Guid.Empty || !RunVideoThread)))
                         {
                             keepalive = true;
@@ -732,9 +732,9 @@ namespace EasyConfConnectLibV2.Net
                         GlobalData.C_HOME_TCP_TIMEOUT = 3;
 
                         bool useLastLocalIPAddresses = false;
-                        // After a Reject that carried redist details, reconnect straight to the
-                        // first local address. The identity object from the previous connection is
-                        // reused rather than rebuilt.
+                        // After a HomeClientConnectionResponse that carried redist details, reconnect
+                        // straight to the first local address. The identity object from the previous
+                        // connection is reused rather than rebuilt.
                         if (state.DisconnectedReason == EnumDisconnectedReason.DisconnectAndReconnectToLocalServer)
                         {
                             try
@@ -858,7 +858,7 @@ namespace EasyConfConnectLibV2.Net
 
                                 // The handshake never refreshes this stamp. The server must
                                 // therefore accept within C_HOME_TCP_TIMEOUT (3 s) of connecting,
-                                // or the Timeout check breaks the link.
+                                // or the TimeOutConnection check breaks the link.
                                 state.LastPacketStamp = DateTime.Now;
 
 
@@ -947,9 +947,9 @@ namespace EasyConfConnectLibV2.Net
 
 
 
-                                    // The Timeout, NotConnected and StreamSource checks run in
-                                    // order, and the last one that matches wins. Any reason other
-                                    // than NONE ends the loop.
+                                    // The TimeOutConnection, TCPdisconnected and ConnectionDetailsChanged checks run
+                                    // in order, and the last one that matches wins. Any reason
+                                    // other than none ends the loop.
                                     if ((tmpTime - state.LastPacketStamp).TotalSeconds > GlobalData.C_HOME_TCP_TIMEOUT)
                                     {
                                         state.DisconnectedReason = EnumDisconnectedReason.TimeOutConnection;
@@ -973,8 +973,8 @@ namespace EasyConfConnectLibV2.Net
                                     }
 
 
-                                    // Plain-mode handshake. Only Ident and Reject headers are
-                                    // accepted, and each pass handles one message before looping
+                                    // Plain-mode handshake. Only KeepAlive and HomeClientConnectionResponse headers
+                                    // are accepted, and each pass handles one message before looping
                                     // back.
                                     if (!SSLactivated)
                                     {
@@ -1007,7 +1007,7 @@ namespace EasyConfConnectLibV2.Net
                                             log.Error(string.Format("Handshake mode: TCP illegal header found from {0}, broke the connection", tcpClient.RemoteEndPoint), null);
                                             break;
                                         }
-                                        // The limit is 20000 bytes while handshaking; a Reject
+                                        // The limit is 20000 bytes while handshaking; a HomeClientConnectionResponse
                                         // raises it to 100000000 for the encrypted phase.
                                         if (state.messageLength > state.maxMessageLength)
                                         {
@@ -1052,9 +1052,9 @@ namespace EasyConfConnectLibV2.Net
                                         {
                                             case enumNorriraStreamingTCP.KeepAlive: //Try to connect
                                                 {
-                                                    // Only the first Ident on a connection is answered,
+                                                    // Only the first KeepAlive on a connection is answered,
                                                     // and the answer is this client's identity sent as
-                                                    // Vectors. Resent Idents are ignored until IdentSeen
+                                                    // Identify. Resent KeepAlives are ignored until IdentSeen
                                                     // is cleared.
                                                     if (state.IdentSeen)
                                                     {
@@ -1107,8 +1107,8 @@ namespace EasyConfConnectLibV2.Net
                                                     state.myIdentity.reason = reject.reason;
 
                                                     // The reject reason selects the outcome.
-                                                    // ServerRedirect stores the new endpoint and
-                                                    // reconnects. DisplayServerVersionOld is the path
+                                                    // RedirectConnection stores the new endpoint and
+                                                    // reconnects. Continue is the path
                                                     // that switches to TLS and continues. Every other
                                                     // reason closes the connection.
                                                     if (state.myIdentity.reason == RejectedReason.RedirectConnection)
@@ -1337,7 +1337,7 @@ namespace EasyConfConnectLibV2.Net
 
                                                         // ID 63 is counted as presentation. Every packet
                                                         // sent adds one to its counter and queues a
-                                                        // FeedbackConfirmPacket carrying its ID. Feedback
+                                                        // AVsyncMessage carrying its ID. Feedback
                                                         // from the server decrements that counter again.
                                                         if (videopacket.ID == 63)
                                                         {
@@ -1382,7 +1382,7 @@ namespace EasyConfConnectLibV2.Net
 
                                     if (!state.IsVideo)
                                     {
-                                        // CommandDisconnect is sent only for reasons that come
+                                        // DoDisconnect is sent only for reasons that come
                                         // from this side or from a failure. Redirects, soft
                                         // disconnects, errors and lost sockets skip it, and they
                                         // also skip the session reset below.
@@ -1675,8 +1675,8 @@ namespace EasyConfConnectLibV2.Net
             byte[] receivedData = data;
             if (receivedData != null)
             {
-                // Ident and AudioAndVideo arrive unencrypted. FeedbackConfirmPacket and
-                // CommandDisconnect are not decrypted either. Upgrade uses key 3; everything else
+                // KeepAlive and RawAVdata arrive unencrypted. AVsyncMessage and
+                // DoDisconnect are not decrypted either. Upgrade uses key 3; everything else
                 // uses key 1.
                 switch (topic2)
                 {
