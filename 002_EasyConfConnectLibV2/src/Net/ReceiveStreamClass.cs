@@ -67,8 +67,8 @@ namespace EasyConfConnectLibV2.Net
             public bool SingleDisconnectThisConnection = false;
             public bool IdentityValid = false;
             public enumNorriraStreamingTCP topic = enumNorriraStreamingTCP.none;
-            public byte[] header = new byte[8];
-            public byte[] tmpheader = new byte[8];
+            public byte[] header = new byte[headerLength];
+            public byte[] tmpheader = new byte[headerLength];
             public int maxMessageLength = 20000;
 
 
@@ -990,14 +990,14 @@ namespace EasyConfConnectLibV2.Net
 
                                         // Nothing is read until a full 8-byte header is buffered,
                                         // so the Read below gets the whole header in one call.
-                                        if (tcpClient.Available < 8)
+                                        if (tcpClient.Available < headerLength)
                                         {
                                             continue;
                                         }
                                         // Header layout: bytes 0-2 are the marker FF FE FD, byte 3
                                         // is the topic, and bytes 4-7 are the payload length in
                                         // BitConverter order.
-                                        networkStream.Read(state.header, 0, 8);
+                                        networkStream.Read(state.header, 0, headerLength);
                                         state.messageLength = BitConverter.ToInt32(state.header, 4);
 
                                         state.topic = (enumNorriraStreamingTCP)state.header[3];
@@ -2099,7 +2099,7 @@ namespace EasyConfConnectLibV2.Net
         {
             try
             {
-                if (receivedData.Length >= 8)
+                if (receivedData.Length >= Packetization.HeaderLengthUDP)
                 {
                     enumNorriraStreamingUDP type = (enumNorriraStreamingUDP)receivedData[1];
 
@@ -2108,8 +2108,8 @@ namespace EasyConfConnectLibV2.Net
 
                     if (type == enumNorriraStreamingUDP.AudioRawOpusMono44800 || type == enumNorriraStreamingUDP.VideoRawH264 || type == enumNorriraStreamingUDP.VideoRawH264LQ || type == enumNorriraStreamingUDP.Keepalive)
                     {
-                        byte[] receivedDataBuffer2 = new byte[receivedData.Length - 8];
-                        Array.Copy(receivedData, 8, receivedDataBuffer2, 0, receivedData.Length - 8);
+                        byte[] receivedDataBuffer2 = new byte[receivedData.Length - Packetization.HeaderLengthUDP];
+                        Array.Copy(receivedData, Packetization.HeaderLengthUDP, receivedDataBuffer2, 0, receivedData.Length - Packetization.HeaderLengthUDP);
 
                         if (type == enumNorriraStreamingUDP.Keepalive)
                         {
@@ -2124,7 +2124,7 @@ namespace EasyConfConnectLibV2.Net
                                 {
                                     if (RealFirstUser)
                                     {
-                                        if (receivedData.Length - 8 > 0)
+                                        if (receivedData.Length - Packetization.HeaderLengthUDP > 0)
                                         {
                                             receivedDataBuffer2 = GlobalSharedDataLib.Net.Encryption.Chart.Instance.DeCrypt(receivedDataBuffer2, 0, -1);
                                             OnAudioPacketReceived?.Invoke(new PacketAndStamp(receivedDataBuffer2, TimeStampOfPAcket, ID, enumNorriraStreamingUDP.AudioRawOpusMono44800));
@@ -2145,7 +2145,7 @@ namespace EasyConfConnectLibV2.Net
                                 {
                                     if (RealFirstUser)
                                     {
-                                        if (receivedData.Length - 8 > 0)
+                                        if (receivedData.Length - Packetization.HeaderLengthUDP > 0)
                                         {
                                             AddVideoReceivePacket(receivedData, TimeStampOfPAcket, ID, type);
                                             DEBUGvideoPacketsReceived++;
@@ -2315,8 +2315,8 @@ namespace EasyConfConnectLibV2.Net
         {
             try
             {
-                byte[] receivedDataBuffer2 = new byte[receivedData.Length - 8];
-                Array.Copy(receivedData, 8, receivedDataBuffer2, 0, receivedData.Length - 8);
+                byte[] receivedDataBuffer2 = new byte[receivedData.Length - Packetization.HeaderLengthUDP];
+                Array.Copy(receivedData, Packetization.HeaderLengthUDP, receivedDataBuffer2, 0, receivedData.Length - Packetization.HeaderLengthUDP);
                 receivedDataBuffer2 = GlobalSharedDataLib.Net.Encryption.Chart.Instance.DeCrypt(receivedDataBuffer2, 0, -1);
                 PacketAndStamp packetAndStamp = new PacketAndStamp(receivedDataBuffer2, TimeStampOfPAcket, ID, topic);
 
