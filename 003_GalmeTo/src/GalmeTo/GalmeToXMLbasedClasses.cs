@@ -496,11 +496,7 @@ namespace GalmeTo
 
             using (MemoryStream readerStream = new MemoryStream(data))
             {
-                // This writer is never used for reading; deserialization reads the stream
-                // directly.
-                XmlTextWriter writer = new XmlTextWriter(readerStream, Encoding.UTF8);
-                T tmp = (T)ser.Deserialize(readerStream);
-                return tmp;
+                return (T)ser.Deserialize(readerStream);
             }
         }
 
@@ -514,9 +510,7 @@ namespace GalmeTo
 
             using (MemoryStream readerStream = new MemoryStream(data, index, count))
             {
-                XmlTextWriter writer = new XmlTextWriter(readerStream, Encoding.UTF8);
-                T tmp = (T)ser.Deserialize(readerStream);
-                return tmp;
+                return (T)ser.Deserialize(readerStream);
             }
         }
 

@@ -53,11 +53,9 @@ namespace GlobalSharedDataLib.GalmeTo.Models
     /// </summary>
     public static uint CreateTimeStamp()
     {
-      long num = _stopwatch.Elapsed.Ticks;
-      num /= 40000;
       // The cast to uint keeps only the low 32 bits, so after about 198 days of uptime the stamp
       // wraps back to low values.
-      return (uint)num;
+      return (uint)(_stopwatch.Elapsed.Ticks / 40000);
     }
 
     /// <summary>
@@ -66,9 +64,7 @@ namespace GlobalSharedDataLib.GalmeTo.Models
     /// </summary>
     public static uint CreateTimeStamp(int millisecondsoffset)
     {
-      long num = _stopwatch.Elapsed.Add(new TimeSpan(0, 0, 0, 0, millisecondsoffset)).Ticks;
-      num /= 40000;
-      return (uint)num;
+      return (uint)(_stopwatch.Elapsed.Add(new TimeSpan(0, 0, 0, 0, millisecondsoffset)).Ticks / 40000);
     }
   }
 }
